@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RosterItemEmpty : ProjectBaseBehavior {
+
+	public void onClickFindPlayer ()
+	{
+		loadMarket();
+	}
+}

@@ -1,0 +1,33 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SwooshSound : MonoBehaviour {
+
+	public static ButtonClickSound buttonClickSound;
+	public AudioSource source;
+
+	public static void Instantiate ()
+	{
+		if(buttonClickSound == null)
+		{
+			GameObject soundObject = Instantiate(Prefabs.load(Prefabs.SWOOSH_SOUND)) as GameObject;
+			buttonClickSound = soundObject.GetComponent<ButtonClickSound>();
+			DontDestroyOnLoad (soundObject);
+		}
+	}
+
+	public static void Play ()
+	{
+		if (GameManager.soundEnabled) {
+			buttonClickSound.source.Play ();
+		}
+	}
+
+	public static IEnumerator Play (float delay)
+	{
+		yield return new WaitForSeconds (delay);
+		Play ();
+	}
+
+}

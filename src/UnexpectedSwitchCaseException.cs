@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Thrown when a switch meets a value it does not handle.
+/// </summary>
+public class UnexpectedSwitchCaseException : Exception
+{
+    public UnexpectedSwitchCaseException()
+    {
+    }
+}
