@@ -17,9 +17,9 @@ public class AnimatedMoneyTextPrefab : MoneyTextPrefab {
         } else {
             // Equal values start no coroutine.
             if (number < newNumber) {
-                StartCoroutine(utils.increment(this, number, newNumber));
+                StartCoroutine(utils.increment(this, number, newNumber, 0));
             } else if (number > newNumber) {
-                StartCoroutine(utils.decrement(this, number, newNumber));
+                StartCoroutine(utils.decrement(this, number, newNumber, 0));
             }
         }
     }

@@ -15,7 +15,7 @@ public class BattingItemPrefab : MonoBehaviour {
     {
         playerName.text = item.getDisplayName();
 
-        if (item.status == BatterStatus.YET_TO_BAT)
+        if (item.status == Batter.BattingStatus.NOT_BATTING)
         {
             runsScored.text = string.Empty;
             ballsFaced.text = string.Empty;

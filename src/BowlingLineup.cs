@@ -74,7 +74,7 @@ public class BowlingLineup {
 				continue;
 			}
 			// if powerplay or death overs, try to assign pace bowler
-			if (i <= 6 || i >= 17) {
+			if (i < 6 || i >= 17) {
 				addPaceOption(players, i);
 			} else if (CoinFlip.flip()) {
 				addPaceOption(players, i);

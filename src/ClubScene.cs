@@ -42,7 +42,7 @@ public class ClubScene : SceneBaseBehavior, BackButtonInterface {
 	}
 
     void onNewColorSelected(T20Color t20color) {
-        StartCoroutine(utils.animateImageColor(clubColor, clubColor.color, t20color.color));
+        StartCoroutine(utils.animateImageColor(clubColor, clubColor.color, t20color.color, 0));
         GameManager.currentGame.playerTeam.color = t20color;
 
         // The other teams take the remaining palette colours in order, so no one shares the user's

@@ -31,7 +31,7 @@ public class EndSeasonScene : SceneBaseBehavior {
         if (!shown) {
             // Starting value is the current reputation minus this division's change for the user's
             // position, so the slider animates up to the current value.
-            ReputationChangeSlider.load(this, canvas, game.reputation - GameManager.currentGame.currentSeason.division.reputationChange[position], game.reputation, returnToPreviousState: true);
+            ReputationChangeSlider.load(this, canvas, game.reputation - GameManager.currentGame.currentSeason.division.reputationChange[position], game.reputation, shouldFadeOut: true);
         }
         shown = true;
 

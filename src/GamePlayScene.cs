@@ -89,9 +89,9 @@ public abstract class GamePlayScene : SceneBaseBehavior {
         } else {
             statusUpdatesList.Add("Run rate: " + utils.getRunRateForDisplay(MatchController.currentMatchController.scorecard.getCurrentRunRate()));
             statusUpdatesList.Add("Required run rate: " + utils.getRunRateForDisplay(MatchController.currentMatchController.scorecard.getRequiredRunRate()));
-            // Target shown as first-innings runs minus second-innings runs; for example 150 - 120
-            // gives "30 runs to win".
-            statusUpdatesList.Add(MatchController.currentMatchController.scorecard.firstInning.runsScored - MatchController.currentMatchController.scorecard.secondInning.runsScored + " runs to win");
+            // Runs still needed for the target of first-innings runs + 1; for example 150 + 1 - 120
+            // gives "31 runs to win".
+            statusUpdatesList.Add(MatchController.currentMatchController.scorecard.firstInning.runsScored + 1 - MatchController.currentMatchController.scorecard.secondInning.runsScored + " runs to win");
         }
         // The status line cycles run rate and, in the second innings, the required rate and runs
         // to win.
@@ -221,8 +221,8 @@ public abstract class GamePlayScene : SceneBaseBehavior {
     }
 
     void handleState(MatchState state) {
-        // Any state other than SUCCESS (innings break or match end) stops auto-simulation.
-        if (state != MatchState.SUCCESS) {
+        // Any state other than REGULAR (innings break or match end) stops auto-simulation.
+        if (state != MatchState.REGULAR) {
             simulationState = SimulationState.STOPPED;
         }
         if (state == MatchState.BATTING_VIEW) {

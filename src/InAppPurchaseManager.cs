@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Security;
 using UnityEngine.UI;
-using DG.Tweening;
 using Facebook.Unity;
 using System.Security.Cryptography;
 

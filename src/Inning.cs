@@ -226,13 +226,12 @@ public class Inning
 
     public float getOversRemaining()
     {
-        // Example: 12 overs done and 3 balls into the 13th gives 8 + 3/6 = 8.5. The part-over is
-        // added, not taken away.
+        // Example: 12 overs done and 3 balls into the 13th gives 8 - 3/6 = 7.5.
         float oversRemaining = 20 - this.getOversCompleted(); // full overs remaining
         
         if (this.currentOver != null && !this.currentOver.isEndOfOver())
         {
-            oversRemaining += this.getCurrentOverBallsBowledExcludeExtras() / 6.0f;
+            oversRemaining -= this.getCurrentOverBallsBowledExcludeExtras() / 6.0f;
         }
 
         return oversRemaining;
@@ -405,13 +404,13 @@ public class Inning
             returnList.Add("Glided straight to short third man. No runs.");
 
         if (doesFieldContain(FieldingPosition.COVERS))
-            returnList.Add("Driven straight to mid on. No runs.");
+            returnList.Add("Driven straight to covers. No runs.");
 
         if (doesFieldContain(FieldingPosition.POINT))
-            returnList.Add("Driven straight to mid on. No runs.");
+            returnList.Add("Cut straight to point. No runs.");
 
         if (doesFieldContain(FieldingPosition.SQUARE_LEG))
-            returnList.Add("Driven straight to mid on. No runs.");
+            returnList.Add("Flicked straight to square leg. No runs.");
 
         if (doesFieldContain(FieldingPosition.MID_WICKET))
             returnList.Add("Flicked straight to mid wicket. No runs.");

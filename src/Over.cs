@@ -51,7 +51,7 @@ public class Over
     public int getWicketsTaken()
     {
         int wickets = 0;
-        balls.ForEach(ball => wickets += ball.isWicketTaken() ? 1 : 0);
+        balls.ForEach(ball => wickets += ball.isWicketTaken() && ball.wicket.reason != WicketReason.RUN_OUT ? 1 : 0);
 
         return wickets;
     }

@@ -161,13 +161,13 @@ public class Player
 	}
 
 	/// <summary>
-	/// Random.Range(0, 1) always returns 0, so every eligible player starts planning to retire.
+	/// Random.Range(0, 2) gives 0 or 1, so an eligible player starts planning to retire half the time.
 	/// </summary>
 	private void tryRetiring()
 	{
 		if(age >= AGE_TO_START_THINKING_ABOUT_RETIREMENT && currentContract.isContractExpiringNextSeason())
 		{
-			if(UnityEngine.Random.Range(0, 1) == 0)
+			if(UnityEngine.Random.Range(0, 2) == 0)
 			{
 				isPlanningToRetireAtEndOfSeason = true;
 			}

@@ -74,6 +74,9 @@ public class Prefabs
     // Market
     public static string MARKET_ITEM = "prefabs/market/market_item";
 
+    // Player select
+    public static string PLAYER_SELECT_ITEM = "prefabs/player_select/player_select_item";
+
     // Coaching
     public static string BATTING_COACH = "prefabs/coaching/batting_coach";
     public static string BOWLING_COACH = "prefabs/coaching/bowling_coach"; 
@@ -90,6 +93,7 @@ public class Prefabs
     public static string PLAYER_SICK_OVERLAY = "prefabs/UI/Overlay/player_sick_overlay";
     public static string WICKET_OVERLAY_USER = "prefabs/UI/Overlay/wicket_overlay_user";
     public static string WICKET_OVERLAY = "prefabs/UI/Overlay/wicket_overlay";
+    public static string BOOST_PLAYER_OVERLAY = "prefabs/UI/Overlay/boost_player_overlay";
 
     // Sound
     public static string SPIN_SOUND = "prefabs/sound/spin_sound";

@@ -104,7 +104,6 @@ public class ProjectBaseBehavior : MonoBehaviour {
 
     public void loadPreviewSelectLineup(MatchDayCalendarItem calendarItem) {
         RosterPreviewSelectLineupScene.calendarItem = calendarItem;
-        RosterPreviewSelectLineupScene.teamToLoad = game.playerTeam;
         Scene.loadAdditive(Scene.PREVIEW_SELECT_LINEUP);
     }
 

@@ -51,7 +51,7 @@ public class SaveGameSlotPrefab : ProjectBaseBehavior {
 
 	public void clearGame()
 	{
-		YesNoOverlay.load (FindObjectOfType<Canvas> (), "Delete this save?", "Are you sure you want to delete this saved game?",confirmClear);
+		YesNoOverlay.load (FindObjectOfType<Canvas> (), "Delete this save?", "Are you sure you want to delete this saved game?",confirmClear, null);
 	}
 
 	private void confirmClear(){

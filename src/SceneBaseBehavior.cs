@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using DG.Tweening;
 using Facebook.Unity;
 using UnityEngine.Purchasing;
 
@@ -97,7 +96,7 @@ public class SceneBaseBehavior : ProjectBaseBehavior {
             Vector2 previousAnchoredPosition = rt.anchoredPosition;
             rt.anchoredPosition = new Vector2(previousAnchoredPosition.x, -300 - (positionDifferencesFromFirstObject - previousAnchoredPosition.y));
 
-            utils.slideUp(rt, previousAnchoredPosition.y, additionalDelayFromLastObject);
+            StartCoroutine(utils.slideUp(rt, previousAnchoredPosition.y, additionalDelayFromLastObject));
             additionalDelayFromLastObject += 0.01f;
         }
 

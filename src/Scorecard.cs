@@ -200,12 +200,12 @@ public class Scorecard
     }
 
 	/// <summary>
-	/// Returns the run difference, not the target. It is 0 when the scores are level.
+	/// Runs still needed for the target of first-innings runs + 1; it is 1 when the scores are level.
 	/// </summary>
 	private int getRunsToWin()
 	{
 		assertState(State.SECOND_INNINGS);
-		return firstInning.runsScored - secondInning.runsScored;
+		return firstInning.runsScored + 1 - secondInning.runsScored;
 	}
 
 	private string getMatchInProgressSummary()

@@ -17,7 +17,7 @@ public class SecondInning : Inning
 	/// </summary>
 	public float getRequiredRunRate()
 	{
-		return runsToWin/getOversRemaining();
+		return (runsToWin - runsScored)/getOversRemaining();
 	}
 	
 	public override bool isEndOfInning()

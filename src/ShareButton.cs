@@ -4,6 +4,6 @@ public class ShareButton : MonoBehaviour {
 
 	public void onClickShare(){
 		T20Analytics.logClickAsEvent("Share Icon");
-		ShareOverlay.load (GetComponentInParent<Canvas> ());
+		ShareOverlay.load (GetComponentInParent<Canvas> (), null);
 	}
 }

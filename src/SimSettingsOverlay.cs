@@ -9,8 +9,8 @@ using Button = UnityEngine.UI.Button;
 public class SimSettingsOverlay : NoticeOverlay
 {
     public Dropdown simulationSpeedDropdown;
-    public Toggle stopAtEndOfOverToggle;
-    public Toggle stopAtFallOfWicketToggle;
+    public UnityEngine.UI.Toggle stopAtEndOfOverToggle;
+    public UnityEngine.UI.Toggle stopAtFallOfWicketToggle;
 
     void Start()
     {

@@ -63,7 +63,7 @@ public class T20NetworkPrefab : MonoBehaviour {
 
         if (request.isHttpError)
         {
-            AlertOverlay.load(canvas, "Error Sending Feedback", "There was an error sending your feedback! Try again later or contact us at help@support.example.");
+            AlertOverlay.load(canvas, "Error Sending Feedback", "There was an error sending your feedback! Try again later or contact us at help@support.example.", null);
             yield break;
         }
     }
@@ -92,18 +92,18 @@ public class T20NetworkPrefab : MonoBehaviour {
 
         if (request.isHttpError)
         {
-            AlertOverlay.load(canvas, "Error Sending Feedback", "There was an error processing your promo code. Try again later or contact us at help@support.example.");
+            AlertOverlay.load(canvas, "Error Sending Feedback", "There was an error processing your promo code. Try again later or contact us at help@support.example.", null);
             yield break;
         }
 
         string response = request.downloadHandler.text;
 
         if(response == "INVALID"){
-            AlertOverlay.load(canvas, "Invalid Promo Code", "Your promo code is invalid. If this is a mistake, contact us at help@support.example.");
+            AlertOverlay.load(canvas, "Invalid Promo Code", "Your promo code is invalid. If this is a mistake, contact us at help@support.example.", null);
         }else if(response == "EXPIRED"){
-            AlertOverlay.load(canvas, "Expired Promo Code", "Your promo code has expired. If this is a mistake, contact us at help@support.example.");
+            AlertOverlay.load(canvas, "Expired Promo Code", "Your promo code has expired. If this is a mistake, contact us at help@support.example.", null);
         }else if(response == "USED"){
-            AlertOverlay.load(canvas, "Used Promo Code", "Your promo code is already used! If this is a mistake, contact us at help@support.example.");
+            AlertOverlay.load(canvas, "Used Promo Code", "Your promo code is already used! If this is a mistake, contact us at help@support.example.", null);
         }else {
             GameManager.bank.processInvestmentIncome(int.Parse(response));
         }
@@ -111,7 +111,7 @@ public class T20NetworkPrefab : MonoBehaviour {
 
     private void complainAboutNetwork(Canvas canvas)
     {
-        AlertOverlay.load(canvas, "Network Error!", "There was an error processing your promo code. Make sure you have a valid network connection and try again or contact us at help@support.example.");
+        AlertOverlay.load(canvas, "Network Error!", "There was an error processing your promo code. Make sure you have a valid network connection and try again or contact us at help@support.example.", null);
     }
 
 }

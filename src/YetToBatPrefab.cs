@@ -11,7 +11,7 @@ public class YetToBatPrefab : MonoBehaviour
         yetToBat.text = string.Empty;
         foreach(Batter batter in inning.battingEleven)
         {
-            if(batter.status == BatterStatus.YET_TO_BAT)
+            if(batter.status == Batter.BattingStatus.NOT_BATTING)
             {
                 yetToBat.text += batter.batsman.name + ", ";
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class utils
+public static class utils
 {
     public static bool isDebugBuild()
     {
@@ -98,7 +98,7 @@ public class utils
         return weather.ToString() + "° C";
     }
 
-    public static void zeroAlpha(Image image)
+    public static void zeroAlpha(this Image image)
     {
         Color color = image.color;
         color.a = 0;
@@ -112,7 +112,7 @@ public class utils
         text.color = color;
     }
 
-    public static void lowAlpha(Image image)
+    public static void lowAlpha(this Image image)
     {
         Color color = image.color;
         // Only alpha changes here; the RGB of the existing colour is kept.
@@ -127,7 +127,7 @@ public class utils
         text.color = color;
     }
 
-    public static void regularAlpha(Image image)
+    public static void regularAlpha(this Image image)
     {
         Color color = image.color;
         color.a = 1f;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Told the new value whenever a DraggableSlider moves.
+/// </summary>
+public interface DraggableSliderCallback {
+    void onSliderChanged(int value);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The hand a player bats or bowls with.
+/// </summary>
+public enum Handedness {
+    RIGHT,
+    LEFT
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Kinds of overlay, reported when one is skipped.
+/// </summary>
+public enum OverlayType {
+    ALERT
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Leaning given to a generated player; NEUTRAL leaves his abilities as they come.
+/// </summary>
+public enum TriStateAbility {
+    NEUTRAL
+}
