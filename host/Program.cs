@@ -192,13 +192,18 @@ public static class Screen {
     }
 
     public static void print() {
+        Console.Write(render());
+    }
+
+    public static string render() {
         var objects = EngineLoop.LiveObjects().Where(go => go.activeInHierarchy).ToList();
-        Console.WriteLine("== scene: " + SceneManager.GetActiveScene().name);
+        var screen = new System.Text.StringBuilder("== scene: " + SceneManager.GetActiveScene().name + "\n");
         foreach (var overlay in objects.SelectMany(go => go.GetComponents<Overlay>()))
-            Console.WriteLine("   overlay: " + overlay.GetType().Name);
+            screen.AppendLine("   overlay: " + overlay.GetType().Name);
         foreach (var text in objects.SelectMany(go => go.GetComponents<Text>()).Where(t => !string.IsNullOrEmpty(t.text)))
-            Console.WriteLine("   " + path(text.transform) + ": " + text.text.Replace("\n", " | "));
+            screen.AppendLine("   " + path(text.transform) + ": " + text.text.Replace("\n", " | "));
         foreach (var button in objects.SelectMany(go => go.GetComponents<Button>()).Where(b => !b.interactable))
-            Console.WriteLine("   [not interactable] " + path(button.transform));
+            screen.AppendLine("   [not interactable] " + path(button.transform));
+        return screen.ToString();
     }
 }

@@ -97,10 +97,10 @@ public class Game {
             divisionTwo.teams[divisionTwo.teams.IndexOf(swappedTeam)] = team;
         }
 
-        // The squad starts on contracts at its market wage that run out over the first three
-        // seasons.
+        // The squad starts on contracts at a fifth of its market cost a season, running out over
+        // the first three seasons.
         foreach (Player player in team.players) {
-            player.currentContract = new PlayerContract(player.marketCost, currentYear, currentYear + UnityEngine.Random.Range(0, 3));
+            player.currentContract = new PlayerContract(player.marketCost / 5, currentYear, currentYear + UnityEngine.Random.Range(0, 3));
         }
 
         bowlingLineup = new BowlingLineup();
@@ -165,6 +165,8 @@ public class Game {
             team.players.ToList().ForEach(player => player.endSeason());
         }
         bank.endSeason();
+        // Overs left empty by players who have gone are filled again.
+        bowlingLineup.assignDefaultBowlingLineup(playerTeam.getStartingEleven(), 0);
         market.postSeasonRefreshPlayers();
         foreach (Team team in league.teams.Where(team => !team.isUserTeam())) {
             team.churnWeakestPlayer();

@@ -81,6 +81,12 @@ public class PlayerContractScene : SceneBaseBehavior, BackButtonInterface {
             return;
         }
 
+        if (PlayerContract.computedProratedWageForFirstSeason(wage) > game.bankBalance) {
+            NotEnoughMoneyOverlay.load(canvas, "Not enough money!",
+                "You don't have enough money to pay this contract. Visit the finances page for a top up.");
+            return;
+        }
+
         // A player outside the user's team is a new signing from the market; otherwise this is a
         // renewal.
         bool isNewSigning = !player.isUserTeamPlayer();
