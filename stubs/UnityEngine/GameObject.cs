@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.GameObject: a named node of the hierarchy holding components,
 // always a (Rect)Transform first. A blank (a prefab or a filled field, and their clones) answers
-// GetComponent<T>() with a new T when it has none.
+// GetComponent<T>() and GetComponentInChildren<T>() with a new T when it has none.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,7 +80,12 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 
-        public T GetComponentInChildren<T>() { return ActiveBelow(this).SelectMany(g => g.components).OfType<T>().FirstOrDefault(); }
+        // A blank with no such component below it answers as GetComponent does: the absent prefab held it.
+        public T GetComponentInChildren<T>()
+        {
+            T found = ActiveBelow(this).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return found != null || !isBlank ? found : GetComponent<T>();
+        }
 
         public T[] GetComponentsInChildren<T>() { return ActiveBelow(this).SelectMany(g => g.components).OfType<T>().ToArray(); }
 
