@@ -48,7 +48,8 @@ public class FieldingTacticsScene : SceneBaseBehavior, BackButtonInterface {
 		}
 	}
 
-	void Update() {
+	protected override void Update() {
+		base.Update();
 		updatePlayersOutsideTheCircle();
 		// Runs every frame so the dropdown goes back to Custom once the user moves a fielder by
 		// hand.

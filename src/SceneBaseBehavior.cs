@@ -71,7 +71,7 @@ public class SceneBaseBehavior : ProjectBaseBehavior {
         }
     }
 
-    void Update() {
+    protected virtual void Update() {
         // backClicked makes Escape fire onClickBack at most once per scene instance, so a second
         // press cannot pop the stack again while a load is pending.
         if (!backClicked && (this) is BackButtonInterface && Input.GetKeyUp(KeyCode.Escape)) {

@@ -32,8 +32,9 @@ public class StadiumScene : SceneBaseBehavior, BackButtonInterface, FancySliderC
         onSliderChanged(prefab.getValue());
     }
     
-    void Update()
+    protected override void Update()
     {
+        base.Update();
         stadiumCapacity.number = game.stadium.getStadiumCapacityForLevel(prefab.getValue());
         expectedCapacity.number = game.stadium.getExpectedCapacity(prefab.getValue());
         numFans.number = game.stadium.getNumFans();

@@ -48,8 +48,9 @@ public class TrainingScene : SceneBaseBehavior, BackButtonInterface, FancySlider
         onSliderChanged(prefab.getValue());
     }
 
-    void Update()
+    protected override void Update()
     {
+        base.Update();
         upgradeCost.number = -1 * game.training.getUpgradeCost(prefab.getValue());
         maintenanceCost.number = -1 * game.training.getMaintenanceCost(prefab.getValue());
         // The number of spots is the level plus one, e.g. level 2 gives 3 spots.
