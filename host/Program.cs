@@ -46,14 +46,44 @@ public static class BuildSettings {
         };
     }
 
+    // A swatch of the club screen's colour picker, one a team colour.
+    static void swatch(ColorPickerColor color) {
+        ColorPicker picker = color.GetComponentInParent<ClubScene>().picker;
+        color.transform.SetParent(picker.transform);
+        picker.colors.Add(color);
+    }
+
+    // The aggression sliders' twelve cells (values 0 to 11) that the scene held.
+    static void sliderCells(Transform canvas) {
+        foreach (var slider in canvas.parent.GetComponentsInChildren<DraggableSlider>())
+            for (int i = 0; i < 12; i++) EngineLoop.NewBlank("cell", slider.transform).AddComponent<Image>();
+    }
+
+    // A prefab's script where the code fetches it under a base type, or a part it holds under one.
+    static void prefab<T>(string path, Action<T> setup = null) where T : Component {
+        T component = Resources.Load<GameObject>(path).AddComponent<T>();
+        if (setup != null) setup(component);
+    }
+
+    static void prefab<T>(string path) where T : Component {
+        EngineLoop.Prefabs[path] = go => go.AddComponent<T>();
+    }
+
     public static void fill() {
+        prefab<AvailableTrainingPrefab>("prefabs/training/available_training_spot");
+        prefab<RosterSubstituteBar>(Prefabs.ROSTER_SUBSTITUTES);
+        prefab<RosterItemEmpty>(Prefabs.ROSTER_ITEM_EMPTY);
+        prefab<SimSettingsOverlay>("prefabs/UI/Overlay/sim_settings_overlay");
+        prefab<ShareOverlay>("prefabs/UI/Overlay/share_overlay");
+        prefab<RosterItemBatterNotArrangeable>(Prefabs.ROSTER_ITEM_BATTER_NOT_ARRANGEABLE, item => item.avatar = EngineLoop.NewBlank("avatar", item.transform).AddComponent<BatterAvatarPrefab>());
         scene<Splash>("splash");
         scene<StartMenu>("start_menu", on<SaveGameSlotPrefab>(s => s.saveGameSlot = SaveGameSlot.SLOT_1), on<SaveGameSlotPrefab>(s => s.saveGameSlot = SaveGameSlot.SLOT_2));
         scene<LeaguePicker>("select_league");
         scene<TeamSelectScene>("select_team");
         scene<ShowDivisionsScene>("show_divisions", on<AssistantIcon>(), on<TBottonSlideUp>(), on<TTopSlideDown>());
         scene<MainMenuScene>("main_menu", on<MainMenuHeadlineManager>(), on<BankBalancePrefab>(), on<ShareButton>(), on<AssistantIcon>());
-        scene<ClubScene>("club", on<AssistantIcon>());
+        scene<ClubScene>("club", T20Color.teamColors.Select(c => on<ColorPickerColor>(swatch)).Append(on<AssistantIcon>())
+            .Append(on<Button>(b => { b.name = "editColor"; b.onClick.AddListener(b.GetComponentInParent<ClubScene>().picker.onClickEdit); })).ToArray());
         scene<TrainingScene>("training", on<AssistantIcon>());
         scene<StadiumScene>("stadium", on<TicketPricePrefab>(), on<AssistantIcon>());
         scene<SponsorScene>("sponsors", on<AssistantIcon>());
@@ -62,15 +92,15 @@ public static class BuildSettings {
         scene<PlayerContractScene>("player_contract_negotiation", on<AssistantIcon>());
         scene<PlayerSelectScene>("player_select");
         scene<PlayerStatsScene>("player_stats");
-        scene<PlayerView>("player_view");
+        scene<PlayerView>("player_view", on<DefaultPlayerViewMainPanel>(p => p.GetComponentInParent<PlayerView>().mainPanel = p));
         scene<FinancesScene>("finances");
         scene<InvestmentsScene>("investments");
         scene<BoostsScene>("boosts", on<AssistantIcon>());
         scene<ChampionsLeagueScene>("champions_league");
         scene<BattingLineupScene>("batting_lineup");
-        scene<BowlingLineupScene>("bowling_lineup", on<AssistantIcon>());
+        scene<BowlingLineupScene>("bowling_lineup", on<AssistantIcon>(), on<TListViewContent>(list => { list.name = "content"; list.GetComponentInParent<BowlingLineupScene>().content = (RectTransform)list.transform; }));
         scene<RosterOtherTeamScene>("roster_other");
-        scene<RosterUserTeamScene>("roster_user", on<AssistantIcon>());
+        scene<RosterUserTeamScene>("roster_user", on<AssistantIcon>(), on<TListViewContent>(list => { list.name = "content"; list.GetComponentInParent<RosterUserTeamScene>().content = (RectTransform)list.transform; }));
         scene<RosterBowlerSelectScene>("bowler_select");
         scene<RosterPreviewSelectLineupScene>("preview_select_lineup", on<AssistantIcon>());
         scene<ScorecardScene>("scorecard");
@@ -79,9 +109,9 @@ public static class BuildSettings {
         scene<StandingsScene>("standings", on<AssistantIcon>());
         scene<Statistics>("statistics");
         scene<Preview>("preview", on<PreviewHeadlineManager>(), on<AssistantIcon>());
-        scene<BattingViewScene>("batting_view", on<AssistantIcon>());
-        scene<BowlingViewScene>("bowling_view", on<AssistantIcon>());
-        scene<FieldingTacticsScene>("fielding_tactics", on<AssistantIcon>());
+        scene<BattingViewScene>("batting_view", on<AssistantIcon>(), sliderCells);
+        scene<BowlingViewScene>("bowling_view", on<AssistantIcon>(), sliderCells);
+        scene<FieldingTacticsScene>("fielding_tactics", on<AssistantIcon>(), canvas => canvas.parent.GetComponent<FieldingTacticsScene>().field.isEditable = true);
         scene<AttributeGrowthScene>("attribute_growth");
         scene<EndSeasonScene>("end_season");
     }

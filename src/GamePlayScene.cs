@@ -208,6 +208,9 @@ public abstract class GamePlayScene : SceneBaseBehavior {
             simulationState = SimulationState.STOPPED;
         } else {
             callbackAfterWicketAcknowledged();
+            if (game.simulationSettings.stopAtEndOfOver && MatchController.currentMatchController.currentInning.isEndOfOver()) {
+                simulationState = SimulationState.STOPPED;
+            }
         }
         updateUI();
         flashHeadlines(result);

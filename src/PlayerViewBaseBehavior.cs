@@ -50,9 +50,10 @@ public class PlayerViewBaseBehavior : SceneBaseBehavior, BackButtonInterface {
             boostedGO.SetActive(true);
         }
 
+        // The main panel is shown first: its sliders animate, which an inactive panel cannot.
+        onClickLoadMainPanel();
         mainPanel.Initialize(playerToLoad);
         attributesPanel.Initialize(playerToLoad);
-        onClickLoadMainPanel();
 
         string statusString = playerToLoad.getPlayerStatus();
         if (statusString == null) {

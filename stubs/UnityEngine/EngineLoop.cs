@@ -16,6 +16,8 @@ namespace UnityEngine
     {
         public const float FrameStep = 0.05f;
         public static Dictionary<string, Action<GameObject>> Scenes = new Dictionary<string, Action<GameObject>>();
+        // The host's table of the scripts a prefab carries where the code never asks the prefab for them.
+        public static Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();

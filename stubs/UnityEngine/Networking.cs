@@ -61,7 +61,8 @@ namespace UnityEngine.Networking
         {
             if (task == null) task = Task.Run(Run);
             Task started = task;
-            return new AsyncOperation(() => started.IsCompleted);
+            // A frame spends its step waiting on a request that is still out, so game time keeps pace with the network.
+            return new AsyncOperation(() => started.Wait(TimeSpan.FromSeconds(EngineLoop.FrameStep)));
         }
 
         private async Task Run()

@@ -1,6 +1,6 @@
 // Stand-in for Unity's Resources and Sprite: the assets are absent, so Resources.Load answers a blank
 // prefab (a GameObject outside the scene, named by the path's last segment, one per path) and
-// Resources.Load<Sprite> a new blank Sprite.
+// Resources.Load<Sprite> a new blank Sprite. The host's prefab table adds the scripts a prefab carries.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -29,6 +29,7 @@ namespace UnityEngine
             {
                 prefab = new GameObject(LastSegment(path), null, asset: true) { isBlank = true };
                 prefabs[path ?? ""] = prefab;
+                if (path != null && EngineLoop.Prefabs.TryGetValue(path, out var build)) build(prefab);
             }
             return prefab;
         }
