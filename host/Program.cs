@@ -59,14 +59,13 @@ public static class BuildSettings {
             for (int i = 0; i < 12; i++) EngineLoop.NewBlank("cell", slider.transform).AddComponent<Image>();
     }
 
-    // A prefab's script where the code fetches it under a base type, or a part it holds under one.
+    // A prefab's script where the code never asks for it or fetches it under a base type, and a part
+    // it holds under a base type.
     static void prefab<T>(string path, Action<T> setup = null) where T : Component {
-        T component = Resources.Load<GameObject>(path).AddComponent<T>();
-        if (setup != null) setup(component);
-    }
-
-    static void prefab<T>(string path) where T : Component {
-        EngineLoop.Prefabs[path] = go => go.AddComponent<T>();
+        EngineLoop.Prefabs[path] = go => {
+            T component = go.AddComponent<T>();
+            if (setup != null) setup(component);
+        };
     }
 
     public static void fill() {

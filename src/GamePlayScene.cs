@@ -32,9 +32,10 @@ public abstract class GamePlayScene : SceneBaseBehavior {
     private SimulationState simulationState = SimulationState.STOPPED;
 
     void Start() {
-        // Runs the after-ball cleanup for the ball that was last bowled before this scene opened,
-        // and only then draws the UI.
-        MatchController.currentMatchController.currentInning.postBallBowledCleanup();
+        // Runs the after-ball cleanup and the match state for the ball that was last bowled before
+        // this scene opened (an innings ended behind the batting order or the bowler pick), and only
+        // then draws the UI.
+        callbackAfterWicketAcknowledged();
         updateUI();
     }
 

@@ -26,19 +26,20 @@ public class PlayerContractScene : SceneBaseBehavior, BackButtonInterface {
 
     void Start() {
         avatar.Initialize(player);
-        // Wages move in steps of a twentieth of the market cost, and the opening offer is four
-        // steps below it.
-        wageStep = Mathf.Max(Money.HUNDRED, player.marketCost / 20);
-        wage = player.marketCost - 4 * wageStep;
+        // Wages move in steps of a twentieth of the longest contract's asking wage, and the
+        // opening offer is four steps below it.
+        wageStep = Mathf.Max(Money.HUNDRED, getAskingWage(player, MAX_SEASONS) / 20);
+        wage = getAskingWage(player, MAX_SEASONS) - 4 * wageStep;
         updateOffer();
     }
 
     /// <summary>
-    /// The longest contract asks the market cost; each season shorter asks a tenth more, e.g. 100k
-    /// asks 140k for a single season.
+    /// The longest contract asks a fifth of the market cost a season, the scale the squad starts on
+    /// (Game.initTeam); each season shorter asks a tenth more, e.g. a market cost of 500k asks 100k
+    /// a season for five seasons and 140k for a single season.
     /// </summary>
     public static int getAskingWage(Player player, int seasons) {
-        return player.marketCost * (10 + MAX_SEASONS - seasons) / 10;
+        return player.marketCost / 5 * (10 + MAX_SEASONS - seasons) / 10;
     }
 
     void updateOffer() {

@@ -24,6 +24,8 @@ public abstract class Play : IDisposable {
         GameManager.soundEnabled = true;
         Scene.currentSceneToPreviousSceneMap.Clear();
         EndSeasonScene.shown = false;
+        MatchController.currentMatchController = null;
+        typeof(CheckpointManager).GetField("checkpointToRun", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         UnityEngine.Purchasing.UnityPurchasing.answerPaidForTests = false;
         SaveGameAppStateDefinition.definition = new SaveGameAppStateDefinition();
         AdsAppStateDefinition.definition = new AdsAppStateDefinition();
