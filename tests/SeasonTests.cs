@@ -3,24 +3,29 @@ using Xunit;
 
 public class SeasonTests : Play {
     /// <summary>
-    /// Signs a sponsor, then plays the season's rounds from the main menu (next match, lineup, toss,
-    /// scorecard, report) until the end-of-season screen. The matches are simulated whole and no
-    /// injuries come, only to reach the end quickly.
+    /// Signs a sponsor, plays the season's rounds but the last the way the season simulates them (the
+    /// user's game, then the others, then a main menu visit), has the specialist heal injured starters,
+    /// then plays the last match through the screens (next match, lineup, toss, both innings simulated,
+    /// scorecard, report) to the end-of-season screen.
     /// </summary>
     static string playSeason() {
         foreach (string c in new[] { "loadSponsors", "loadSponsorSelect", "onSelectSponsor 0", "onClickSign", "loadMainMenu" }) tap("click " + c);
-        GameManager.DEBUG_simulateGames = GameManager.DEBUG_noInjuries = true;
-        try {
-            while (sceneName == "main_menu") {
-                foreach (string c in new[] { "onClickNextMatch", "onClickSelectLineup", "onClickSimulateGame", "onClickHeads", "CoinToss.done" }) tap("click " + c);
-                tap("wait 1");
-                tap(find<CoinTossOverlay>().chooseBatBowl.activeSelf ? "click onClickBat" : "wait 3");
-                tap("click onClickBack");
-                tap("click onClickBack");
-            }
-        } finally {
-            GameManager.DEBUG_simulateGames = GameManager.DEBUG_noInjuries = false;
+        Season season = game.currentSeason;
+        while (season.getRoundsRemaining() > 1) {
+            var item = season.getPlayerNextGame();
+            season.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, item.homeTeam);
+            season.finishSimulatingRound();
+            open("main_menu");
         }
+        tap("click loadRosterUserTeam");
+        for (int i = 0; i < 11; i++)
+            if (game.playerTeam.players[i].injuryStatus.injuryDuration > 0) foreach (string c in new[] { "RosterItemUserTeam#" + (i + 1) + ".onClickSeeSpecialist", "onClickYes" }) tap("click " + c);
+        tap("back");
+        foreach (string c in new[] { "onClickNextMatch", "onClickSelectLineup", "onClickSimulateGame", "onClickHeads", "CoinToss.done" }) tap("click " + c);
+        tap("wait 1");
+        tap(find<CoinTossOverlay>().chooseBatBowl.activeSelf ? "click onClickBat" : "wait 3");
+        foreach (string c in new[] { "click onClickSettings", "click onStopAtFallOfWicketToggled false", "click onSimulationSpeedChanged 2", "click onClickAcknowledgeButton",
+            "click onClickSimulateOver", "wait 200", "click onClickAcknowledgeButton", "click onClickSimulateOver", "wait 200", "click onClickBack", "click onClickBack" }) tap(c);
         return tap("wait 2");
     }
 

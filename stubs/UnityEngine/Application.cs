@@ -60,7 +60,7 @@ namespace UnityEngine
         {
             // The frames of the stand-in's own dispatch (reflection, the loop) are left out.
             var frames = (e.StackTrace ?? "").Split(Environment.NewLine)
-                .Where(l => !l.TrimStart().StartsWith("at System.Reflection.") && !l.TrimStart().StartsWith("at UnityEngine.EngineLoop."));
+                .Where(l => !l.TrimStart().StartsWith("at System.Reflection.") && !l.TrimStart().StartsWith("at InvokeStub_") && !l.TrimStart().StartsWith("at UnityEngine.EngineLoop."));
             Console.WriteLine(e.GetType().Name + ": " + e.Message + Environment.NewLine + string.Join(Environment.NewLine, frames));
         }
     }
