@@ -93,7 +93,8 @@ public static class BuildSettings {
         scene<PlayerStatsScene>("player_stats");
         scene<PlayerView>("player_view", on<DefaultPlayerViewMainPanel>(p => p.GetComponentInParent<PlayerView>().mainPanel = p));
         scene<FinancesScene>("finances");
-        scene<InvestmentsScene>("investments");
+        scene<InvestmentsScene>("investments", new[] { IAPItem.NINE_NINE_CENTS, IAPItem.TWO_NINE_NINE_CENTS, IAPItem.FOUR_NINE_NINE_CENTS, IAPItem.NINE_NINE_NINE_CENTS }
+            .Select(item => on<LocalizedIAPTextPrefab>(label => { label.name = item.productID; label.iapProductID = item.productID; label.GetComponentInChildren<Text>().text = "%%"; })).ToArray());
         scene<BoostsScene>("boosts", on<AssistantIcon>());
         scene<ChampionsLeagueScene>("champions_league");
         scene<BattingLineupScene>("batting_lineup");

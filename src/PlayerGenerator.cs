@@ -9,10 +9,12 @@ using UnityEngine;
 public static class PlayerGenerator {
 
     /// <summary>
-    /// Skill ranges, min inclusive and max exclusive: a player's own discipline rolls 40 to 85,
-    /// the other one 10 to 45.
+    /// Skill ranges, min inclusive and max exclusive: a player's own discipline rolls 25 to 85,
+    /// the other one 10 to 45. The weakest cost under the market's lowest training and stadium
+    /// bands (Market.getRequiredTrainingLevel), so a new club can sign some and better facilities
+    /// open up more.
     /// </summary>
-    private static int MIN_MAIN_SKILL = 40;
+    private static int MIN_MAIN_SKILL = 25;
     private static int MAX_MAIN_SKILL = 86;
     private static int MIN_SIDE_SKILL = 10;
     private static int MAX_SIDE_SKILL = 46;
