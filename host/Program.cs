@@ -9,12 +9,11 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 public static class Program {
-    const float AfterCommand = 0.5f;
 
     public static void Main(string[] args) {
         BuildSettings.fill();
         SceneManager.LoadScene("splash");
-        EngineLoop.RunFor(AfterCommand);
+        EngineLoop.RunFor(Commands.AfterCommand);
         Screen.print();
         string line;
         while ((line = Console.ReadLine()) != null) {
@@ -140,7 +139,7 @@ public static class Commands {
         return true;
     }
 
-    const float AfterCommand = 0.5f;
+    public const float AfterCommand = 0.5f;
 
     static IEnumerable<MonoBehaviour> live() {
         return EngineLoop.LiveObjects().Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<MonoBehaviour>());
