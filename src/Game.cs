@@ -37,7 +37,7 @@ public class Game {
     public SimulationSettings simulationSettings;
     public BowlingLineup bowlingLineup;
 
-    private int _reputation = 10;
+    public int reputation = 10;
     public int boostsAvailable = 3;
     public bool boostUpsold;
     public int adsViewedThisRound;
@@ -68,14 +68,6 @@ public class Game {
         bowlingLineup = new BowlingLineup();
         market = new Market();
         sponsoring = new Sponsoring();
-    }
-
-    /// <summary>
-    /// Kept between 0 and 100, the range of the reputation sliders.
-    /// </summary>
-    public int reputation {
-        get { return _reputation; }
-        set { _reputation = Mathf.Min(100, Mathf.Max(0, value)); }
     }
 
     public int bankBalance {

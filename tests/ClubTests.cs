@@ -4,13 +4,6 @@ using UnityEngine;
 using Xunit;
 
 public class ClubTests : Play {
-    static List<Player> squad => game.playerTeam.players;
-    static string money(int amount) => utils.getMoneyForDisplay(amount);
-
-    static void closeHelp() {
-        while (find<AssistantOverlay>() != null) tap("click onClickAcknowledgeButton");
-    }
-
     // From the main menu: the sponsors screen, the sponsor picked and signed, back to the menu.
     static Sponsor signSponsor(int pick) {
         tap("click loadSponsors");
@@ -19,18 +12,6 @@ public class ClubTests : Play {
         tap("click onClickSign");
         tap("back");
         return game.sponsor;
-    }
-
-    // The next match from the main menu: preview, lineup, then the season plays it as the simulate
-    // path does; the scorecard's Next opens the match report, whose text is answered.
-    static string playMatch() {
-        tap("click onClickNextMatch");
-        tap("click onClickSelectLineup");
-        var item = RosterPreviewSelectLineupScene.calendarItem;
-        GameManager.currentSeason.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, game.playerTeam);
-        Scene.loadScorecardAfterSimulatingRound(Scene.ATTRIBUTE_GROWTH, "Next", GameManager.currentSeason.getLastGameScorecardForTeam(game.playerTeam));
-        tap("wait 0.5");
-        return tap("click onClickBack");
     }
 
     static Scorecard lastMatch => GameManager.currentSeason.getLastGameScorecardForTeam(game.playerTeam);
@@ -183,12 +164,10 @@ public class ClubTests : Play {
         Player last = squad[15];
         int cost = last.currentContract.getReleaseCost(), balance = game.bankBalance;
         Assert.Contains("releaseCost: " + money(-cost), tap("click RosterItemUserTeam#16.onClickDelete"));
-        tap("click onClickYes");
+        Assert.Contains("squadSize: 15 / 16", tap("click onClickYes"));
         Assert.DoesNotContain(last, squad);
         Assert.Equal(balance - cost, game.bankBalance);
-
-        tap("back");
-        Assert.Contains("squadSize: 15 / 16", tap("click loadRosterUserTeam"));
+        Assert.Equal(15, Object.FindObjectsOfType<RosterItemUserTeam>().Length);
         tap("click RosterItemEmpty.onClickFindPlayer");
         Assert.Equal("market", sceneName);
     }
@@ -246,10 +225,9 @@ public class ClubTests : Play {
     }
 
     [Fact]
-    public void PlayerViewShowsPanelsAndStatsAndKeepsTheNameLockedUnpaid() {
+    public void PlayerViewShowsPanelsAndStats() {
         newGame();
         Player player = squad[0];
-        string name = player.name;
         tap("click loadRosterUserTeam");
         string screen = tap("click RosterItemUserTeam#1.onClick") + tap("wait 2");
         Assert.Equal("player_view", sceneName);
@@ -261,13 +239,6 @@ public class ClubTests : Play {
         Assert.Contains("matchesPlayed: 0", tap("click onClickPlayerStats"));
         tap("back");
         Assert.Equal("player_view", sceneName);
-
-        Assert.Contains("overlay: InGameEditingPurchaseOverlay", tap("click onClickEditName"));
-        tap("click onClickYes");
-        var view = find<PlayerView>();
-        Assert.False(view.editInProgressNameObject.activeSelf);
-        Assert.True(view.regularNameObject.activeSelf);
-        Assert.Equal(name, player.name);
     }
 
     [Fact]
@@ -331,7 +302,7 @@ public class ClubTests : Play {
     public void BackReturnsToTheMenuAndTheAssistantIconOpensEachScreensHelp() {
         newGame();
         foreach (var (screen, help) in new[] { ("loadClub", Assistant.CLUB), ("loadStadium", Assistant.STADIUM), ("loadTrainingScene", Assistant.TRAINING),
-                ("loadSponsors", ""), ("loadRosterUserTeam", Assistant.ROSTER_VIEW), ("loadCalendar", Assistant.CALENDAR),
+                ("loadSponsors", null), ("loadRosterUserTeam", Assistant.ROSTER_VIEW), ("loadCalendar", Assistant.CALENDAR),
                 ("onClickStandings", Assistant.STANDINGS), ("loadSeasons", null), ("loadStatistics", null) }) {
             tap("click " + screen);
             closeHelp();

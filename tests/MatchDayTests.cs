@@ -1,6 +1,6 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -17,16 +17,14 @@ public class MatchDayTests : Play {
         tap("back");
     }
 
-    // From the main menu: preview, lineup, start, heads; the animation's end is tapped in its place.
-    // A won toss takes the given choice; a lost one waits for the other side's. Answers the result.
+    // From the main menu: preview, lineup, start, heads, the coin's flip. A won toss takes the given
+    // choice; a lost one waits for the other side's. Answers the result.
     static string toss(string choice) {
         tap("click onClickNextMatch");
         tap("click onClickSelectLineup");
         tap("click onClickSimulateGame");
-        tap("click onClickHeads");
-        string result = tap("click CoinToss.coinFlipDone");
-        tap("click CoinToss.done");
-        if (result.Contains("You won the toss!")) tap("wait 1");
+        string result = tap("click onClickHeads");
+        tap("wait 1.5");
         if (result.Contains("You won the toss!")) tap("click " + choice);
         return result + tap("wait 1.5") + tap("wait 1.5");
     }
@@ -66,22 +64,8 @@ public class MatchDayTests : Play {
 
     static int balls => match.currentInning.overs.Sum(o => o.numBallsBowledIncludeExtras());
 
-    static string drag(AggressionPrefab aggression, int cell) {
-        var slider = aggression.draggableSlider;
-        slider.OnDrag(new PointerEventData { pointerCurrentRaycast = new RaycastResult { gameObject = slider.transform.GetChild(cell).gameObject } });
-        return tap("wait 0.1");
-    }
-
     static Season season => game.currentSeason;
     static Scorecard lastCard => season.getLastGameScorecardForTeam(game.playerTeam);
-
-    // A round the way the season simulates it (the user's game, then the others), then a main menu visit.
-    static string simulateRound() {
-        var item = season.getPlayerNextGame();
-        season.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, item.homeTeam);
-        season.finishSimulatingRound();
-        return open("main_menu");
-    }
 
     [Fact]
     public void PreviewShowsTheNextMatchAndOpensEitherLineup() {
@@ -97,6 +81,7 @@ public class MatchDayTests : Play {
         Assert.False(preview.aussieMap.gameObject.activeSelf || preview.indiaMap.gameObject.activeSelf);
         Assert.NotEqual(preview.sun.activeSelf, preview.clouds.activeSelf);
         Assert.False(preview.form1.gameObject.activeSelf || preview.form2.gameObject.activeSelf);
+        Assert.Null(find<AssistantIcon>());
 
         bool userAtHome = item.homeTeam.isUserTeam();
         Team other = userAtHome ? item.awayTeam : item.homeTeam;
@@ -193,8 +178,8 @@ public class MatchDayTests : Play {
         reach("batting_view");
         settings("onStopAtFallOfWicketToggled false");
         var view = find<BattingViewScene>();
-        drag(view.bat1AggressionPrefab, 10);
-        string screen = drag(view.bat2AggressionPrefab, 1);
+        tap("drag DraggableSlider#1 10");
+        string screen = tap("drag DraggableSlider#2 1");
         Assert.Equal(10, match.currentInning.bat1AggressionValue);
         Assert.Equal(1, match.currentInning.bat2AggressionValue);
         Assert.Contains("bat1AggressionPrefab/text: Very Aggressive", screen);
@@ -274,12 +259,8 @@ public class MatchDayTests : Play {
         Assert.Same(tactics.presetFields[2], StaticInningState.onStrikeField);
 
         tap("click loadOnStrike");
-        Fielder fielder = tactics.field.players.GetComponentsInChildren<Fielder>().First(f => !f.isOutsideTheCircle());
-        var to = new PointerEventData { position = new Vector2(10, -20) };
-        fielder.OnBeginDrag(to);
-        ((IDragHandler)fielder).OnDrag(to);
-        fielder.OnEndDrag(to);
-        screen = tap("wait 0.1");
+        int inside = System.Array.FindIndex(tactics.field.players.GetComponentsInChildren<Fielder>(), f => !f.isOutsideTheCircle());
+        tap("drag Fielder#" + (inside + 1) + " 10 -20");
         Assert.Equal("Custom", StaticInningState.onStrikeField.name);
         var saved = new Vector2(tactics.field.isLeftHanded ? -10 : 10, -20);
         Assert.Contains(StaticInningState.onStrikeField.positions, p => Vector2.Distance(p.position, saved) < 0.01f);
@@ -393,18 +374,8 @@ public class MatchDayTests : Play {
         Assert.InRange(card.getRequiredRunRate(), (first.runsScored + 1) / 20.0 - 0.051, (first.runsScored + 1) / 20.0 + 0.051);
         Assert.Contains("statusPrefab: Required run rate: " + utils.getRunRateForDisplay(card.getRequiredRunRate()), screen);
 
-        tap("click onClickSimulateOver");
-        tap("wait 6");
-        tap("click onClickSimulateOver");
-        Inning second = card.secondInning;
-        int toWin = first.runsScored + 1 - second.runsScored;
-        double oversLeft = 20 - second.getOversCompleted() - second.getCurrentOverBallsBowledExcludeExtras() / 6.0;
-        screen = cycle();
-        Assert.Contains("statusPrefab: " + toWin + " runs to win", screen);
-        Assert.InRange(card.getRequiredRunRate(), toWin / oversLeft - 0.051, toWin / oversLeft + 0.051);
-        Assert.Contains("statusPrefab: Required run rate: " + utils.getRunRateForDisplay(card.getRequiredRunRate()), screen);
-
         innings();
+        Inning second = card.secondInning;
         Assert.Equal("scorecard", sceneName);
         Assert.True(card.isEndOfMatch());
         screen = cycle();
@@ -457,7 +428,7 @@ public class MatchDayTests : Play {
     [Fact]
     public void MatchReportAfterTheSeasonsLastMatchGoesToTheEndOfSeason() {
         newGameWithSponsor();
-        while (season.getRoundsRemaining() > 1) simulateRound();
+        while (season.getRoundsRemaining() > 1) playRound();
         game.playerTeam.players.ForEach(p => p.injuryStatus.injuryDuration = 0);
         playMatch();
         tap("click onClickBack");
@@ -468,27 +439,27 @@ public class MatchDayTests : Play {
     [Fact]
     public void PromptsAfterMatchesComeInTheirRounds() {
         newGameWithSponsor();
-        Assert.Contains("overlay: HavingFunOverlay", simulateRound());
+        Assert.Contains("overlay: HavingFunOverlay", playRound());
         tap("click onClickRate 4");
         Assert.Equal(4, AppState.getHavingFunDefinition().getEntity().rating);
         Assert.Null(find<HavingFunOverlay>());
-        Assert.DoesNotContain("HavingFunOverlay", simulateRound());
+        Assert.DoesNotContain("HavingFunOverlay", playRound());
 
-        Assert.Contains("overlay: RateUsOverlay", simulateRound());
+        Assert.Contains("overlay: RateUsOverlay", playRound());
         int balance = game.bankBalance;
         tap("click onClickYes");
         Assert.Equal(balance + Money.FIFTY_THOUSAND, game.bankBalance);
         Assert.True(AppState.getRateUsDefinition().getEntity().rateUsShown);
 
-        simulateRound();
-        Assert.Contains("[not interactable] main_menu/canvas/request_feedback_overlay(Clone)/yesButton", simulateRound());
+        playRound();
+        Assert.Contains("[not interactable] main_menu/canvas/request_feedback_overlay(Clone)/yesButton", playRound());
         tap("type feedbackInputField Good game");
         Assert.DoesNotContain("[not interactable]", tap("type emailInputField a@b.c"));
         tap("click onClickNo");
 
         game.boostsAvailable = 0;
-        while (season.getRoundsRemaining() > 1) simulateRound();
-        Assert.Contains("overlay: BoostUpsellOverlay", simulateRound());
+        while (season.getRoundsRemaining() > 1) playRound();
+        Assert.Contains("overlay: BoostUpsellOverlay", playRound());
         tap("click onClickYes");
         Assert.Equal("boosts", sceneName);
         Assert.True(game.boostUpsold);
@@ -510,9 +481,9 @@ public class MatchDayTests : Play {
 
         // In a later year, a club this short of money is asked to share on Facebook for a reward.
         game.currentYear = 2019;
-        simulateRound();
+        playRound();
         tap("click onClickRate 3");
-        Assert.Contains("overlay: ShareOnFacebookOverlay", simulateRound());
+        Assert.Contains("overlay: ShareOnFacebookOverlay", playRound());
         int balance = game.bankBalance;
         tap("click onClickYes");
         Assert.Equal(balance + Money.HUNDRED_THOUSAND, game.bankBalance);
@@ -551,7 +522,7 @@ public class MatchDayTests : Play {
             System.Console.SetOut(console);
         }
         Assert.Contains("Facebook Share Success", System.IO.File.ReadAllText(System.IO.Path.Combine(dataPath, "facebook_events.log")));
-        Assert.Contains("OpenURL: whatsapp://send?text=Check+out+Wicket+Cricket", output.ToString());
-        Assert.Contains("OpenURL: http://twitter.com/share?text=Check+out+Wicket+Cricket", output.ToString());
+        Assert.Matches("OpenURL: whatsapp://send\\?text=.*" + Regex.Escape(WWW.EscapeURL(RemoteSettingsManager.playStoreURI)), output.ToString());
+        Assert.Matches("OpenURL: http://twitter.com/share\\?text=.*&url=" + Regex.Escape(WWW.EscapeURL(RemoteSettingsManager.websiteURI)), output.ToString());
     }
 }

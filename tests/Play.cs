@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -14,7 +16,12 @@ using Xunit;
 public abstract class Play : IDisposable {
     protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "t20-test-" + Guid.NewGuid().ToString("N"));
 
+    // What the game and the stand-in print: an exception printed during a test fails it.
+    readonly StringWriter printed = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
     protected Play() {
+        Console.SetOut(printed);
         Environment.SetEnvironmentVariable("T20_DATA_PATH", dataPath);
         Environment.SetEnvironmentVariable("T20_REMOTE_SETTINGS", null);
         if (EngineLoop.Scenes.Count == 0) BuildSettings.fill();
@@ -37,7 +44,10 @@ public abstract class Play : IDisposable {
     }
 
     public void Dispose() {
+        Console.SetOut(console);
         if (Directory.Exists(dataPath)) Directory.Delete(dataPath, true);
+        Match exception = Regex.Match(printed.ToString(), @"^[\w.]*Exception: [\s\S]*", RegexOptions.Multiline);
+        Assert.False(exception.Success, exception.Value);
     }
 
     protected static Game game => GameManager.currentGame;
@@ -57,6 +67,36 @@ public abstract class Play : IDisposable {
     protected static string sceneName => SceneManager.GetActiveScene().name;
 
     protected static T find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+
+    protected static List<Player> squad => game.playerTeam.players;
+    protected static string money(int amount) => utils.getMoneyForDisplay(amount);
+
+    protected static void closeHelp() {
+        while (find<AssistantOverlay>() != null) tap("click onClickAcknowledgeButton");
+    }
+
+    /// <summary>A round the way the season simulates it (the user's game, then the others), then a main menu visit.</summary>
+    protected static string playRound() {
+        Season season = game.currentSeason;
+        var item = season.getPlayerNextGame();
+        season.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, item.homeTeam);
+        season.finishSimulatingRound();
+        return open("main_menu");
+    }
+
+    /// <summary>
+    /// The next match from the main menu: preview, lineup, then the season plays it as the simulate
+    /// path does; the scorecard's Next opens the match report, whose screen is answered.
+    /// </summary>
+    protected static string playMatch() {
+        tap("click onClickNextMatch");
+        tap("click onClickSelectLineup");
+        var item = RosterPreviewSelectLineupScene.calendarItem;
+        game.currentSeason.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, game.playerTeam);
+        Scene.loadScorecardAfterSimulatingRound(Scene.ATTRIBUTE_GROWTH, "Next", game.currentSeason.getLastGameScorecardForTeam(game.playerTeam));
+        tap("wait 0.5");
+        return tap("click onClickBack");
+    }
 
     /// <summary>A new game through the start menu: English league, first team, first season started.</summary>
     protected static string newGame(int team = 0) {

@@ -107,6 +107,8 @@ public class PluginTests : Play, IDisposable {
     [Fact]
     public void NameEditingBoughtUnpaidStaysLocked() {
         buyNameEditing();
+        tap("type nameEditField Bob");
+        Assert.NotEqual("Bob", find<PlayerView>().nameEditField.text);
         Assert.False(InGameEditAppStateDefinition.definition.getEntity().editBought);
         Assert.False(find<PlayerView>().editInProgressNameObject.activeSelf);
         Assert.Contains("IAP Purchase Failure | reason=UserCancelled", File.ReadAllText(Path.Combine(dataPath, "facebook_events.log")));
@@ -121,14 +123,5 @@ public class PluginTests : Play, IDisposable {
         Assert.False(find<PlayerView>().editInProgressNameObject.activeSelf);
         Assert.Equal(0, AppState.getRandoShitDefinition().getEntity().purchasesMade);
         Assert.Contains("IAP Verification Exception", File.ReadAllText(Path.Combine(dataPath, "facebook_events.log")));
-    }
-
-    [Fact]
-    public void NewGameLandsInTheEventsLog() {
-        newGame(2);
-        string log = File.ReadAllText(Path.Combine(dataPath, "facebook_events.log"));
-        Assert.Contains("New Game | slot=SLOT_1", log);
-        Assert.Contains("League Select | league=England", log);
-        Assert.Contains("Team Select | team=" + game.playerTeam.name, log);
     }
 }

@@ -4,40 +4,36 @@ using UnityEngine;
 using Xunit;
 
 public class ScreenTests : Play {
-    static List<Player> squad => game.playerTeam.players;
-    static string money(int amount) => utils.getMoneyForDisplay(amount);
-
-    static void closeHelp() {
-        while (find<AssistantOverlay>() != null) tap("click onClickAcknowledgeButton");
-    }
-
-    // The season plays the user's game and the rest of the round as the simulate path does.
-    static void playRound() {
-        Season season = game.currentSeason;
-        var item = season.getPlayerNextGame();
-        season.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, item.homeTeam);
-        season.finishSimulatingRound();
-    }
-
     [Fact]
     public void MainMenuSavesOnEachVisitAndTheStartMenuContinuesTheSave() {
         newGame();
         string team = game.playerTeam.name;
         while (game.currentSeason.getRoundsRemaining() > 0) playRound();
-        open("main_menu");
         Assert.False(find<MainMenuScene>().nextMatchButton.activeSelf);
 
         // The game as a fresh launch reads it back from the save file.
         Game played = game;
         SaveGameAppStateDefinition.definition = new SaveGameAppStateDefinition();
         string screen = open("start_menu") + tap("wait 1");
-        Assert.Contains("start_menu/canvas/SaveGameSlotPrefab/description: 2018, Division 2", screen);
+        Assert.Contains("start_menu/canvas/SaveGameSlotPrefab/continueGameObject/description: 2018, Division 2", screen);
         tap("click SaveGameSlotPrefab#1.continueGame");
         Assert.Equal("main_menu", sceneName);
         Assert.NotSame(played, game);
         Assert.Equal(team, game.playerTeam.name);
         Assert.Equal(2018, game.currentYear);
         Assert.Equal(0, game.currentSeason.getRoundsRemaining());
+    }
+
+    [Fact]
+    public void ADeletedSaveEmptiesItsSlot() {
+        newGame();
+        open("start_menu");
+        tap("wait 1");
+        tap("click SaveGameSlotPrefab#1.clearGame");
+        string screen = tap("click onClickYes") + tap("wait 1");
+        Assert.False(SaveGameAppStateDefinition.definition.doesSavedGameExist(SaveGameSlot.SLOT_1));
+        Assert.DoesNotContain("description:", screen);
+        Assert.True(find<SaveGameSlotPrefab>().emptyGameObject.activeSelf);
     }
 
     [Fact]
@@ -109,12 +105,9 @@ public class ScreenTests : Play {
     [Fact]
     public void FinancesShowTheBanksSeasonCounters() {
         newGame();
-        foreach (string c in new[] { "loadSponsors", "loadSponsorSelect", "onSelectSponsor 0", "onClickSign", "loadMainMenu", "onClickNextMatch", "onClickSelectLineup" }) tap("click " + c);
-        // The match played as the simulate path plays it, then its scorecard and report back to the menu.
-        var item = RosterPreviewSelectLineupScene.calendarItem;
-        game.currentSeason.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, game.playerTeam);
-        Scene.loadScorecardAfterSimulatingRound(Scene.ATTRIBUTE_GROWTH, "Next", game.currentSeason.getLastGameScorecardForTeam(game.playerTeam));
-        foreach (string c in new[] { "wait 0.5", "click onClickBack", "click onClickBack" }) tap(c);
+        foreach (string c in new[] { "loadSponsors", "loadSponsorSelect", "onSelectSponsor 0", "onClickSign", "loadMainMenu" }) tap("click " + c);
+        playMatch();
+        tap("click onClickBack");
         Assert.Equal("main_menu", sceneName);
         closeHelp();
         string screen = tap("click BankBalancePrefab.onClick");
@@ -136,6 +129,9 @@ public class ScreenTests : Play {
         Assert.Equal("investments", sceneName);
         foreach (var (id, price) in new[] { ("nine_nine_cents", "$0.99"), ("two_nine_nine_cents", "$2.99"), ("four_nine_nine_cents", "$4.99"), ("nine_nine_nine_cents", "$9.99") })
             Assert.Contains("investments/canvas/" + id + ": " + price, screen);
+        closeHelp();
+        tap("click AssistantIcon.onClick");
+        Assert.Equal(Assistant.INVESTMENTS, find<AssistantOverlay>().overlayText.text);
     }
 
     [Fact]

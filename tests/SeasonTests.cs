@@ -11,18 +11,13 @@ public class SeasonTests : Play {
     static string playSeason() {
         foreach (string c in new[] { "loadSponsors", "loadSponsorSelect", "onSelectSponsor 0", "onClickSign", "loadMainMenu" }) tap("click " + c);
         Season season = game.currentSeason;
-        while (season.getRoundsRemaining() > 1) {
-            var item = season.getPlayerNextGame();
-            season.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, item.homeTeam);
-            season.finishSimulatingRound();
-            open("main_menu");
-        }
+        while (season.getRoundsRemaining() > 1) playRound();
         tap("click loadRosterUserTeam");
         for (int i = 0; i < 11; i++)
             if (game.playerTeam.players[i].injuryStatus.injuryDuration > 0) foreach (string c in new[] { "RosterItemUserTeam#" + (i + 1) + ".onClickSeeSpecialist", "onClickYes" }) tap("click " + c);
         tap("back");
-        foreach (string c in new[] { "onClickNextMatch", "onClickSelectLineup", "onClickSimulateGame", "onClickHeads", "CoinToss.done" }) tap("click " + c);
-        tap("wait 1");
+        foreach (string c in new[] { "onClickNextMatch", "onClickSelectLineup", "onClickSimulateGame", "onClickHeads" }) tap("click " + c);
+        tap("wait 1.5");
         tap(find<CoinTossOverlay>().chooseBatBowl.activeSelf ? "click onClickBat" : "wait 3");
         foreach (string c in new[] { "click onClickSettings", "click onStopAtFallOfWicketToggled false", "click onSimulationSpeedChanged 2", "click onClickAcknowledgeButton",
             "click onClickSimulateOver", "wait 200", "click onClickAcknowledgeButton", "click onClickSimulateOver", "wait 200", "click onClickBack", "click onClickBack" }) tap(c);

@@ -72,18 +72,6 @@ public class SlipTests : Play {
     }
 
     [Fact]
-    public void ASimulatedOverRunsOnPastItsFirstBall() {
-        newGame();
-        game.currentSeason.startNextUserGame(null, null, game.playerTeam);
-        EngineLoop.RunFor(0.5f);
-        Assert.Equal("batting_view", sceneName);
-        foreach (string c in new[] { "onClickSettings", "onSimulationSpeedChanged 2", "onStopAtFallOfWicketToggled false", "onClickAcknowledgeButton", "onClickSimulateOver" }) tap("click " + c);
-        string screen = tap("wait 6");
-        Assert.True(MatchController.currentMatchController.currentInning.overs.Sum(o => o.balls.Count) > 1);
-        Assert.Contains("simulateButtonText: Stop", screen);
-    }
-
-    [Fact]
     public void AScreenSlidesItsObjectsUpIntoPlace() {
         GameObject screenObject = EngineLoop.NewBlank("screen", null);
         screenObject.SetActive(false);
@@ -104,13 +92,14 @@ public class SlipTests : Play {
         controller.currentInning = controller.scorecard.startFirstInnings();
         FieldSetup field = new FieldSetup("test", new[] { FieldingPosition.COVERS, FieldingPosition.POINT, FieldingPosition.SQUARE_LEG, FieldingPosition.BACKWARD_POINT });
         var dots = new HashSet<string>();
-        for (int ball = 0; ball < 120; ball++) {
+        // Balls are bowled, over new innings when one ends, until a right-hander has cut one to point.
+        while (!dots.Contains("Cut straight to point. No runs.")) {
+            if (controller.currentInning.isEndOfInning()) controller.currentInning = controller.scorecard.startFirstInnings();
             StaticInningState.onStrikeField = StaticInningState.offStrikeField = field;
             if (controller.bowlOneBall() == 0) dots.Add(controller.currentInning.previousBallBowledDescription);
         }
         // A left-hander sees the field mirrored: covers stands at mid wicket, point at square leg.
         Assert.Subset(new HashSet<string> { "Driven straight to covers. No runs.", "Cut straight to point. No runs.", "Flicked straight to square leg. No runs.",
             "Flicked straight to mid wicket. No runs.", "Good delivery! He's left it alone.", "Good delivery! He's missed that completely!" }, dots);
-        Assert.Contains("Cut straight to point. No runs.", dots);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's built-in components with no behaviour here: Canvas, CanvasGroup (alpha),
-// Animator (triggers are accepted and dropped) and AudioSource (Play makes no sound).
+// Animator (a trigger whose clip has events calls them when the clip ends) and AudioSource (Play makes no sound).
 namespace UnityEngine
 {
     public class Canvas : Behaviour
@@ -19,7 +19,16 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public void SetTrigger(string name) { }
+        // The clips' events, filled by the host: trigger -> the methods the clip calls, one clip time apart.
+        public static System.Collections.Generic.Dictionary<string, string[]> Events = new System.Collections.Generic.Dictionary<string, string[]>();
+        public const float ClipTime = 0.5f;
+
+        public void SetTrigger(string name)
+        {
+            if (!Events.TryGetValue(name, out string[] methods)) return;
+            for (int i = 0; i < methods.Length; i++) EngineLoop.AddAnimationEvent(this, methods[i], ClipTime * (i + 1));
+        }
+
         public void ResetTrigger(string name) { }
     }
 

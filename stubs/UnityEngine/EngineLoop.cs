@@ -469,6 +469,14 @@ namespace UnityEngine
             co.waiters.Clear();
         }
 
+        // An animation event calls the method on the first script that has it, on the animator's object or above it.
+        internal static void AddAnimationEvent(Animator animator, string method, float delay)
+        {
+            for (Transform t = animator.transform; (object)t != null; t = t.m_Parent)
+                foreach (MonoBehaviour mb in t.m_GameObject.components.OfType<MonoBehaviour>())
+                    if (FindMethod(mb.GetType(), method) != null) { AddInvoke(mb, method, delay); return; }
+        }
+
         internal static void AddInvoke(MonoBehaviour target, string method, float delay)
         {
             invokes.Add(new Invocation { target = target, method = method, due = Now + delay, frame = frameCount });
