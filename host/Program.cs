@@ -71,7 +71,7 @@ public static class BuildSettings {
     static Action<Transform> logos<T>(Func<T, GameObject> container, Func<int> count) where T : Component {
         return canvas => {
             Transform parent = container(canvas.GetComponentInParent<T>()).transform;
-            for (int i = 0; i < count(); i++) EngineLoop.NewBlank("logo", parent).AddComponent<Image>();
+            for (int i = 0, n = count(); i < n; i++) EngineLoop.NewBlank("logo", parent).AddComponent<Image>();
         };
     }
 
@@ -83,8 +83,10 @@ public static class BuildSettings {
                 (d == 0 ? scene.divison1Teams : scene.divison2Teams).Add(EngineLoop.NewBlank("logo", scene.transform).AddComponent<Image>());
     }
 
-    // The roster's list content, which the scene held in its scroll view.
-    static Action<Transform> rosterContent = on<TListViewContent>(list => { list.name = "content"; list.GetComponentInParent<RosterUserTeamScene>().content = (RectTransform)list.transform; });
+    // A list's content, which the scene held in its scroll view.
+    static Action<Transform> listContent<T>(Action<T, RectTransform> assign) where T : Component {
+        return on<TListViewContent>(list => { list.name = "content"; assign(list.GetComponentInParent<T>(), (RectTransform)list.transform); });
+    }
 
     // A prefab's script where the code never asks for it or fetches it under a base type, and a part
     // it holds under a base type.
@@ -129,11 +131,11 @@ public static class BuildSettings {
         scene<BoostsScene>("boosts", on<AssistantIcon>());
         scene<ChampionsLeagueScene>("champions_league", on<AssistantIcon>());
         scene<BattingLineupScene>("batting_lineup");
-        scene<BowlingLineupScene>("bowling_lineup", on<TListViewContent>(list => { list.name = "content"; list.GetComponentInParent<BowlingLineupScene>().content = (RectTransform)list.transform; }));
+        scene<BowlingLineupScene>("bowling_lineup", listContent<BowlingLineupScene>((scene, content) => scene.content = content));
         scene<RosterOtherTeamScene>("roster_other");
-        scene<RosterUserTeamScene>("roster_user", on<AssistantIcon>(), rosterContent);
+        scene<RosterUserTeamScene>("roster_user", on<AssistantIcon>(), listContent<RosterUserTeamScene>((scene, content) => scene.content = content));
         scene<RosterBowlerSelectScene>("bowler_select");
-        scene<RosterPreviewSelectLineupScene>("preview_select_lineup", rosterContent);
+        scene<RosterPreviewSelectLineupScene>("preview_select_lineup", listContent<RosterUserTeamScene>((scene, content) => scene.content = content));
         scene<ScorecardScene>("scorecard");
         scene<CalendarScene>("calendar", on<AssistantIcon>());
         scene<SeasonsScene>("seasons");

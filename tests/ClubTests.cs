@@ -14,7 +14,6 @@ public class ClubTests : Play {
         return game.sponsor;
     }
 
-    static Scorecard lastMatch => GameManager.currentSeason.getLastGameScorecardForTeam(game.playerTeam);
 
     [Fact]
     public void ClubShowsTheTeamAndAPickedColourRecoloursIt() {

@@ -17,31 +17,6 @@ public class MatchDayTests : Play {
         tap("back");
     }
 
-    // From the main menu: preview, lineup, start, heads, the coin's flip. A won toss takes the given
-    // choice; a lost one waits for the other side's. Answers the result.
-    static string toss(string choice) {
-        tap("click onClickNextMatch");
-        tap("click onClickSelectLineup");
-        tap("click onClickSimulateGame");
-        string result = tap("click onClickHeads");
-        tap("wait 1.5");
-        if (result.Contains("You won the toss!")) tap("click " + choice);
-        return result + tap("wait 1.5") + tap("wait 1.5");
-    }
-
-    static void settings(string toggles) {
-        tap("click onClickSettings");
-        foreach (string toggle in toggles.Split(';')) tap("click " + toggle);
-        tap("click onClickAcknowledgeButton");
-    }
-
-    static void fast() => settings("onStopAtFallOfWicketToggled false;onSimulationSpeedChanged 2");
-
-    static string innings() {
-        tap("click onClickSimulateOver");
-        return tap("wait 200");
-    }
-
     // After the toss: a match that opened in the other view plays its first innings to the break.
     static void reach(string view) {
         if (sceneName == view) return;
@@ -50,22 +25,12 @@ public class MatchDayTests : Play {
         tap("click onClickAcknowledgeButton");
     }
 
-    // A whole match simulated from the toss to the scorecard.
-    static string playMatch() {
-        toss("onClickBat");
-        fast();
-        innings();
-        tap("click onClickAcknowledgeButton");
-        return innings();
-    }
-
     // The status line cycles its strings every 1.5 seconds: three turns show them all.
     static string cycle() => tap("wait 1.5") + tap("wait 1.5") + tap("wait 1.5");
 
     static int balls => match.currentInning.overs.Sum(o => o.numBallsBowledIncludeExtras());
 
     static Season season => game.currentSeason;
-    static Scorecard lastCard => season.getLastGameScorecardForTeam(game.playerTeam);
 
     [Fact]
     public void PreviewShowsTheNextMatchAndOpensEitherLineup() {
@@ -387,7 +352,7 @@ public class MatchDayTests : Play {
         Assert.Equal(2, season.nextRoundNumber);
         Assert.Equal(season.gamesPerRound, season.scorecards.Count);
         Assert.All(season.scorecards, c => Assert.True(c.isEndOfMatch()));
-        Assert.Same(card, lastCard);
+        Assert.Same(card, lastMatch);
         tap("click onClickBack");
         tap("click onClickBack");
     }
@@ -396,10 +361,10 @@ public class MatchDayTests : Play {
     public void MatchReportBooksTheMoneyListsTheGainsAndNextGoesToTheMainMenu() {
         newGameWithSponsor();
         int balance = game.bankBalance;
-        playMatch();
+        playMatchFromTheToss();
         string screen = tap("click onClickBack");
         Assert.Equal("attribute_growth", sceneName);
-        Scorecard card = lastCard;
+        Scorecard card = lastMatch;
         Team winner = card.getWinningTeam();
         bool won = winner != null && winner.isUserTeam(), home = card.matchDayItem.homeTeam.isUserTeam();
         int gate = game.stadium.getExpectedCapacity(game.stadium.level) * game.stadium.ticketPrice;
@@ -430,7 +395,7 @@ public class MatchDayTests : Play {
         newGameWithSponsor();
         while (season.getRoundsRemaining() > 1) playRound();
         game.playerTeam.players.ForEach(p => p.injuryStatus.injuryDuration = 0);
-        playMatch();
+        playMatchFromTheToss();
         tap("click onClickBack");
         tap("click onClickBack");
         Assert.Equal("end_season", sceneName);

@@ -68,6 +68,7 @@ public abstract class Play : IDisposable {
 
     protected static T find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
+    protected static Scorecard lastMatch => game.currentSeason.getLastGameScorecardForTeam(game.playerTeam);
     protected static List<Player> squad => game.playerTeam.players;
     protected static string money(int amount) => utils.getMoneyForDisplay(amount);
 
@@ -93,9 +94,43 @@ public abstract class Play : IDisposable {
         tap("click onClickSelectLineup");
         var item = RosterPreviewSelectLineupScene.calendarItem;
         game.currentSeason.simulateUserTeamGame(item.weatherConditions, item.pitchConditions, game.playerTeam);
-        Scene.loadScorecardAfterSimulatingRound(Scene.ATTRIBUTE_GROWTH, "Next", game.currentSeason.getLastGameScorecardForTeam(game.playerTeam));
+        Scene.loadScorecardAfterSimulatingRound(Scene.ATTRIBUTE_GROWTH, "Next", lastMatch);
         tap("wait 0.5");
         return tap("click onClickBack");
+    }
+
+    // From the main menu: preview, lineup, start, heads, the coin's flip. A won toss takes the given
+    // choice; a lost one waits for the other side's. Answers the result.
+    protected static string toss(string choice) {
+        tap("click onClickNextMatch");
+        tap("click onClickSelectLineup");
+        tap("click onClickSimulateGame");
+        string result = tap("click onClickHeads");
+        tap("wait 1.5");
+        if (result.Contains("You won the toss!")) tap("click " + choice);
+        return result + tap("wait 1.5") + tap("wait 1.5");
+    }
+
+    protected static void settings(string toggles) {
+        tap("click onClickSettings");
+        foreach (string toggle in toggles.Split(';')) tap("click " + toggle);
+        tap("click onClickAcknowledgeButton");
+    }
+
+    protected static void fast() => settings("onStopAtFallOfWicketToggled false;onSimulationSpeedChanged 2");
+
+    protected static string innings() {
+        tap("click onClickSimulateOver");
+        return tap("wait 200");
+    }
+
+    // A whole match simulated from the toss to the scorecard.
+    protected static string playMatchFromTheToss() {
+        toss("onClickBat");
+        fast();
+        innings();
+        tap("click onClickAcknowledgeButton");
+        return innings();
     }
 
     /// <summary>A new game through the start menu: English league, first team, first season started.</summary>

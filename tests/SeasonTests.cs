@@ -16,11 +16,9 @@ public class SeasonTests : Play {
         for (int i = 0; i < 11; i++)
             if (game.playerTeam.players[i].injuryStatus.injuryDuration > 0) foreach (string c in new[] { "RosterItemUserTeam#" + (i + 1) + ".onClickSeeSpecialist", "onClickYes" }) tap("click " + c);
         tap("back");
-        foreach (string c in new[] { "onClickNextMatch", "onClickSelectLineup", "onClickSimulateGame", "onClickHeads" }) tap("click " + c);
-        tap("wait 1.5");
-        tap(find<CoinTossOverlay>().chooseBatBowl.activeSelf ? "click onClickBat" : "wait 3");
-        foreach (string c in new[] { "click onClickSettings", "click onStopAtFallOfWicketToggled false", "click onSimulationSpeedChanged 2", "click onClickAcknowledgeButton",
-            "click onClickSimulateOver", "wait 200", "click onClickAcknowledgeButton", "click onClickSimulateOver", "wait 200", "click onClickBack", "click onClickBack" }) tap(c);
+        playMatchFromTheToss();
+        tap("click onClickBack");
+        tap("click onClickBack");
         return tap("wait 2");
     }
 
