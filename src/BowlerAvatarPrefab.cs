@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -22,11 +23,15 @@ public class BowlerAvatarPrefab : PlayerAvatarPrefab
         if (overs != null)
             overs.text = bowler.getOversBowledString();
         if (handedNess != null)
-            handedNess.text = bowler.player.bowlerType.description;
+            handedNess.text = bowler.player.bowlerType.handedness == Handedness.RIGHT ? "Right Arm" : "Left Arm";
         if (style != null)
-            style.text = bowler.player.bowlerType.ToString();
+            style.text = bowler.player.bowlerType.style.desc;
         if (econ != null)
-            econ.text = bowler.getRunsConceded() + "";
+        {
+            // Runs per over of six balls; blank before his first ball, as the overs are.
+            int balls = bowler.overs.Sum(over => over.numBallsBowledExcludeExtras());
+            econ.text = balls == 0 ? string.Empty : string.Format("{0:0.0}", bowler.getRunsConceded() * 6f / balls);
+        }
         if (wickets != null)
             wickets.text = bowler.getWicketsTaken() + "";
 

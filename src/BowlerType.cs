@@ -14,13 +14,10 @@ public class BowlerType : PlayerType {
     public static BowlerType FAST_LEFT_HAND = new BowlerType("Left arm fast", Handedness.LEFT, BowlingStyle.SEAM);
     public static BowlerType FAST_MEDIUM_LET_HAND = new BowlerType("Left arm fast-medium", Handedness.LEFT, BowlingStyle.SEAM);
 
-    /// <summary>
-    /// All spin types, including slow left arm and chinaman, are given Handedness.RIGHT here.
-    /// </summary>
     public static BowlerType OFF_SPIN = new BowlerType("Off spinner", Handedness.RIGHT, BowlingStyle.SPIN);
     public static BowlerType LEG_SPIN = new BowlerType("Leg spinner", Handedness.RIGHT, BowlingStyle.SPIN);
-    public static BowlerType SLOW_LEFT_ARM = new BowlerType("Slow left arm", Handedness.RIGHT, BowlingStyle.SPIN);
-    public static BowlerType LEFT_ARM_CHINAMAN = new BowlerType("Left arm chinaman", Handedness.RIGHT, BowlingStyle.SPIN);
+    public static BowlerType SLOW_LEFT_ARM = new BowlerType("Slow left arm", Handedness.LEFT, BowlingStyle.SPIN);
+    public static BowlerType LEFT_ARM_CHINAMAN = new BowlerType("Left arm chinaman", Handedness.LEFT, BowlingStyle.SPIN);
 
     /// <summary>
     /// These strings must match the literals in parseBowlingStyle.

@@ -57,7 +57,7 @@ public class BowlingLineupScene : SceneBaseBehavior, BackButtonInterface {
                 instantiatedObject.transform.SetParent(content.transform);
                 instantiatedObject.transform.localScale = Vector2.one;
 
-                rosterItem.Initialize(bowler, overNumber, game.playerTeam.players, game.bowlingLineup, null);
+                rosterItem.Initialize(bowler, overNumber, game.playerTeam.getStartingEleven(), game.bowlingLineup, null);
             }
         }
     }

@@ -37,9 +37,10 @@ public class BowlingViewScene : GamePlayScene {
     }
 
     public override void onClickBowler() {
-        // This throws when no bowler has been chosen yet, because getCurrentBowler is used here
-        // without a null check.
-        loadPlayerView(MatchController.currentMatchController.currentInning.getCurrentBowler().player);
+        // Before a bowler has been chosen for the over there is no one to show.
+        Bowler bowler = MatchController.currentMatchController.currentInning.getCurrentBowler();
+        if (bowler != null)
+            loadPlayerView(bowler.player);
     }
 
     public void onClickField() {

@@ -30,6 +30,7 @@ public abstract class GamePlayScene : SceneBaseBehavior {
     public Image headlineBackground;
 
     private SimulationState simulationState = SimulationState.STOPPED;
+    private Coroutine simulation;
 
     void Start() {
         // Runs the after-ball cleanup and the match state for the ball that was last bowled before
@@ -127,8 +128,8 @@ public abstract class GamePlayScene : SceneBaseBehavior {
     }
 
     /// <summary>
-    /// Toggles between simulating and stopped. Every press starts a new coroutine, and a stopped
-    /// one exits at its first check.
+    /// Toggles between simulating and stopped. Every press stops the last coroutine and starts a
+    /// new one, and a stopped one exits at its first check.
     /// </summary>
     public virtual void onClickSimulateOver() {
         switch (simulationState) {
@@ -141,7 +142,9 @@ public abstract class GamePlayScene : SceneBaseBehavior {
             default:
                 throw new UnexpectedSwitchCaseException();
         }
-        StartCoroutine(waitForAndSimulateOver());
+        if (simulation != null)
+            StopCoroutine(simulation);
+        simulation = StartCoroutine(waitForAndSimulateOver());
     }
 
     IEnumerator waitForAndSimulateOver() {

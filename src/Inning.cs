@@ -115,7 +115,7 @@ public class Inning
 
     public bool hasInningStarted()
     {
-        return this.overs == null || this.overs[0].numBallsBowledIncludeExtras() == 0;
+        return this.overs != null && this.overs.Count > 0 && this.overs[0].numBallsBowledIncludeExtras() > 0;
     }
 
     public bool isPowerPlay()
@@ -174,10 +174,10 @@ public class Inning
         }
         else
         {
-            // The runs are recorded before the commentary is picked, but both use the same field,
-            // so the order does not change which lines are possible.
-            scoreRuns(result);
+            // The commentary is picked before the runs are recorded, since an odd number of runs
+            // swaps the striker and his field.
             this.previousBallBowledDescription = getShotPlayedDescription(result);
+            scoreRuns(result);
         }
 
         this.previousBallBowledResult = result;

@@ -31,6 +31,7 @@ public class MatchDayCalendarItemPrefab : CalendarItemPrefab
 
         banner.SetActive(false);
         resultBanner.gameObject.SetActive(false);
+        type.gameObject.SetActive(true);
         stadium.text = item.homeTeam.location.name;
 
         // The row always names the opponent: the away team when the user is at home, otherwise the

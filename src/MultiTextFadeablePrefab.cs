@@ -32,16 +32,17 @@ public class MultiTextFadeablePrefab : Text {
     }
 
     IEnumerator updateText(float delay) {
-        yield return new WaitForSeconds(delay);
+        // Loops forever, waiting 1.5 seconds per step; it stops only when the object is disabled or
+        // destroyed.
+        while (true) {
+            yield return new WaitForSeconds(delay);
 
-        // When colorOverrides has entries, each is applied by index modulo the string count, so it
-        // needs at least as many colours as strings.
-        if (colorOverrides.Count != 0) {
-            color = colorOverrides[currentString % stringsToUse.Count];
+            // When colorOverrides has entries, each is applied by index modulo the string count, so
+            // it needs at least as many colours as strings.
+            if (colorOverrides.Count != 0) {
+                color = colorOverrides[currentString % stringsToUse.Count];
+            }
+            text = stringsToUse[currentString++ % stringsToUse.Count];
         }
-        text = stringsToUse[currentString++ % stringsToUse.Count];
-        // Recurses forever, waiting 1.5 seconds per step; it stops only when the object is
-        // disabled or destroyed.
-        yield return updateText(1.5f);
     }
 }

@@ -111,11 +111,12 @@ public class Player
 		{
 			PlayerGenerator.growAttributes(null, this);
 		}
-		// The new season's baseline is taken after growth, so seasonal gains start from zero.
-		seasonStartSkill.consistency = currentSkill.consistency;
-		seasonStartSkill.aggression = currentSkill.aggression;
-		seasonStartSkill.economy = currentSkill.economy;
-		seasonStartSkill.incisiveness = currentSkill.incisiveness;
+		// The new season's baseline is taken after growth, from the skills without a boost, so seasonal
+		// gains start from zero.
+		seasonStartSkill.consistency = _currentSkill.consistency;
+		seasonStartSkill.aggression = _currentSkill.aggression;
+		seasonStartSkill.economy = _currentSkill.economy;
+		seasonStartSkill.incisiveness = _currentSkill.incisiveness;
 		generateNewPlayerCost();
 	}
 	

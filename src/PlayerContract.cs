@@ -32,9 +32,9 @@ public class PlayerContract
     {
         int costToRelease = 0;
 
-        // Counts whole seasons between signing and expiry, not from the current season, so the fee
-        // does not fall as the contract runs.
-        int seasonsRemaining = yearContractExpiring - yearContractSigned;
+        // Counts the whole seasons after the current one up to expiry, so the fee falls as the
+        // contract runs.
+        int seasonsRemaining = yearContractExpiring - GameManager.currentSeason.year;
         if (seasonsRemaining > 0)
         {
             costToRelease += seasonsRemaining * contractCost;
@@ -44,8 +44,8 @@ public class PlayerContract
         // less for this season.
         costToRelease += PlayerContract.computedProratedWageForFirstSeason(contractCost);
 
-        // Release costs 80% of the total, with integer division; e.g. 1000 a season signed 2
-        // years: (2000 + 1000*5/10) * 8 / 10 = 2000 with 5 of 10 rounds left.
+        // Release costs 80% of the total, with integer division; e.g. 1000 a season expiring 2
+        // seasons after this one: (2000 + 1000*5/10) * 8 / 10 = 2000 with 5 of 10 rounds left.
         return costToRelease * 8 / 10;
     }
 

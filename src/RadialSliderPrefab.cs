@@ -10,11 +10,12 @@ public class RadialSliderPrefab : MonoBehaviour
     
 
     /// <summary>
-    /// The fill is reset to zero before animating, so calling this again restarts the fill from
-    /// empty rather than from the old value.
+    /// The fill is reset to zero before animating, so calling this again stops the running fill and
+    /// restarts it from empty rather than from the old value.
     /// </summary>
     public void Initialize(int sliderValue, List<string> sliderText) 
     {
+        StopAllCoroutines();
         sliderImage.fillAmount = 0;
         textFadeablePrefab.setStringsToUse(sliderText);
         // Colour is picked on a 0 to 1 scale, so sliderValue is expected to lie between 0 and 100.

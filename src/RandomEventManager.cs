@@ -37,7 +37,9 @@ public class RandomEventManager {
 	private static void generateRandomPlayerEvent() {
 		//Get a random player
 		List<Player> players = GameManager.currentGame.playerTeam.players.Where (player => !GameManager.currentGame.playerTeam.getInjuredPlayers ().Contains (player)).ToList ();
-		// Only players who are not currently injured can be picked.
+		// Only players who are not currently injured can be picked; with none there is no event.
+		if (players.Count == 0)
+			return;
 		Player randomPlayer = players [Random.Range (0, players.Count)];
 
 		//Generate a random player event to set off on the player

@@ -24,6 +24,9 @@ public class RateStars : MonoBehaviour {
 		for(int i = 0; i < value; i++) {
 			stars[i].color();
 		}
+		for(int i = value; i < stars.Length; i++) {
+			stars[i].white();
+		}
 		overlay.onClickRate(value);
 	}
 

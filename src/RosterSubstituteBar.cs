@@ -4,7 +4,7 @@ public class RosterSubstituteBar : MonoBehaviour {
 
 	void Update () {
         RosterItemUserTeam[] items = UnityEngine.Object.FindObjectsOfType<RosterItemUserTeam>();
-        if (items.Length > 12)
+        if (items.Length > 11)
         {
             gameObject.transform.SetSiblingIndex(12);
         }else

@@ -105,7 +105,7 @@ public class Scorecard
 		{
 			return bestBowler.player;
 		}
-		else if (bestBatter.runsScored > 100)
+		else if (bestBatter.runsScored >= 100)
 		{
 			return bestBatter.batsman;
 		}
@@ -113,7 +113,7 @@ public class Scorecard
 		{
 			return bestBowler.player;
 		}
-		else if (bestBatter.runsScored > 70)
+		else if (bestBatter.runsScored >= 70)
 		{
 			return bestBatter.batsman;
 		}

@@ -44,5 +44,6 @@ public class TrainingItemPrefab : ProjectBaseBehavior {
 			game.training.stopTrainingPlayer(loadedPlayer);
 		}
 		game.training.trainPlayer (player);
+		loadedPlayer = player;
 	}
 }

@@ -35,7 +35,7 @@ public class Wicket
 		case WicketReason.BOWLED:
 			return "b " + bowlerInvolved.getLastName();
 		case WicketReason.CAUGHT:
-			return "b " + bowlerInvolved.getLastName() + " c " + otherPlayerInvolved.getLastName();
+			return "c " + otherPlayerInvolved.getLastName() + " b " + bowlerInvolved.getLastName();
 		case WicketReason.LBW:
 			return "lbw " + bowlerInvolved.getLastName();
 		case WicketReason.RUN_OUT:

@@ -33,26 +33,27 @@ public static class utils
     {
         if (consistency != null)
         {
-            assignAttrs(consistency, player.currentSkill.consistency, player.getSeasonConsistencyGain());
+            assignAttrs(consistency, player.currentSkill.consistency, enableMulti ? player.getSeasonConsistencyGain() : 0);
         }
         if (aggression != null)
         {
-            assignAttrs(aggression, player.currentSkill.aggression, player.getSeasonAggressionGain());
+            assignAttrs(aggression, player.currentSkill.aggression, enableMulti ? player.getSeasonAggressionGain() : 0);
         }
         if (economy != null)
         {
-            assignAttrs(economy, player.currentSkill.economy, player.getSeasonEconomyGain());
+            assignAttrs(economy, player.currentSkill.economy, enableMulti ? player.getSeasonEconomyGain() : 0);
         }
         if (incisiveness != null)
         {
-            assignAttrs(incisiveness, player.currentSkill.incisiveness, player.getSeasonIncisivenessGain());
+            assignAttrs(incisiveness, player.currentSkill.incisiveness, enableMulti ? player.getSeasonIncisivenessGain() : 0);
         }
     }
 
     public static string getNumberReadableWithSuffix(int number)
     {
         string suffix;
-        switch (number)
+        // 11, 12 and 13 take "th"; otherwise the last digit picks the suffix, as in 21st.
+        switch (number % 100 >= 11 && number % 100 <= 13 ? 0 : number % 10)
         {
             case 1: suffix = "st"; break;
             case 2: suffix = "nd"; break;
@@ -183,6 +184,7 @@ public static class utils
             increment += 0.05f;
             yield return new WaitForSeconds(0.001f);
         }
+        image.color = end;
         yield return null;
     }
 

@@ -161,14 +161,24 @@ public class ClubTests : Play {
         Assert.Equal(sub.name, content.GetChild(1).GetComponent<RosterItemUserTeam>().avatar.playerName.text);
 
         Player last = squad[15];
+        // In the contract's last season only the rounds still to play are charged.
+        last.currentContract = new PlayerContract(10000, game.currentSeason.year - 2, game.currentSeason.year);
         int cost = last.currentContract.getReleaseCost(), balance = game.bankBalance;
         Assert.Contains("releaseCost: " + money(-cost), tap("click RosterItemUserTeam#16.onClickDelete"));
         Assert.Contains("squadSize: 15 / 16", tap("click onClickYes"));
         Assert.DoesNotContain(last, squad);
+        Assert.Equal(8000, cost);
         Assert.Equal(balance - cost, game.bankBalance);
         Assert.Equal(15, Object.FindObjectsOfType<RosterItemUserTeam>().Length);
         tap("click RosterItemEmpty.onClickFindPlayer");
         Assert.Equal("market", sceneName);
+
+        // One substitute still sits under the bar, as the twelfth.
+        while (squad.Count > 12) game.playerTeam.removePlayer(squad[12]);
+        open("roster_user");
+        content = find<RosterUserTeamScene>().content;
+        Assert.Equal("substitutes(Clone)", content.GetChild(12).name);
+        Assert.Equal("12", content.GetChild(13).GetComponent<RosterItemUserTeam>().position.text);
     }
 
     [Fact]

@@ -91,6 +91,7 @@ public class MatchDayTests : Play {
 
         // The bowler select refuses the bowlers of the overs either side and a bowler with four overs.
         tap("click RosterBowler#2.onClickSelectBowler");
+        Assert.Equal(11, Object.FindObjectsOfType<RosterBowlerSelectPrefab>().Length);
         foreach (var row in Object.FindObjectsOfType<RosterBowlerSelectPrefab>()) {
             bool barred = row.player == lineup[0] || row.player == lineup[2]
                 || (game.bowlingLineup.getNumOversAssignedToBowler(row.player) == 4 && row.player != lineup[1]);

@@ -59,9 +59,10 @@ public class SlipTests : Play {
     }
 
     [Fact]
-    public void OnlySomeOldPlayersInTheirLastYearPlanToRetire() {
+    public void OnlySomeOldPlayersInTheirLastYearPlanToRetireAndABoostLeavesNoLoss() {
         newGame();
         List<Player> squad = game.playerTeam.players.ToList();
+        squad[0].isBoosted = true;
         foreach (Player player in squad) {
             player.age = 33;
             player.currentContract = new PlayerContract(1, 2018, 2019);
@@ -69,6 +70,9 @@ public class SlipTests : Play {
         }
         Assert.Contains(squad, p => p.isPlanningToRetireAtEndOfSeason);
         Assert.Contains(squad, p => !p.isPlanningToRetireAtEndOfSeason);
+        // The next season's gains start from the skills without the boost.
+        Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { squad[0].getSeasonConsistencyGain(), squad[0].getSeasonAggressionGain(),
+            squad[0].getSeasonEconomyGain(), squad[0].getSeasonIncisivenessGain() });
     }
 
     [Fact]

@@ -42,6 +42,10 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartCoroutine(this, routine); }
 
+        public void StopCoroutine(Coroutine routine) { EngineLoop.StopCoroutines(this, co => co == routine); }
+
+        public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, co => true); }
+
         public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time); }
     }
 }

@@ -405,6 +405,14 @@ namespace UnityEngine
             return co;
         }
 
+        // Ends the owner's coroutines that match, with the nested ones they wait on.
+        internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> match)
+        {
+            foreach (Coroutine co in coroutines)
+                if (ReferenceEquals(co.owner, owner) && match(co))
+                    for (Coroutine c = co; c != null; c = c.waitingOn) c.finished = true;
+        }
+
         private static bool Ready(Coroutine co)
         {
             if (co.yieldFrame >= frameCount) return false;
