@@ -192,7 +192,7 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToArray())
             {
                 if (!mb.isDestroyed && mb.awoken && mb.enabled) Send(mb, "OnDisable");
-                foreach (Coroutine co in coroutines) if (ReferenceEquals(co.owner, mb)) co.finished = true;
+                StopCoroutines(mb, co => true);
             }
         }
 
@@ -405,12 +405,10 @@ namespace UnityEngine
             return co;
         }
 
-        // Ends the owner's coroutines that match, with the nested ones they wait on.
+        // Ends the owner's coroutines that match.
         internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> match)
         {
-            foreach (Coroutine co in coroutines)
-                if (ReferenceEquals(co.owner, owner) && match(co))
-                    for (Coroutine c = co; c != null; c = c.waitingOn) c.finished = true;
+            foreach (Coroutine co in coroutines) if (ReferenceEquals(co.owner, owner) && match(co)) co.finished = true;
         }
 
         private static bool Ready(Coroutine co)
