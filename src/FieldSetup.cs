@@ -10,9 +10,9 @@ public class FieldSetup {
     public FieldingPosition[] positions;
     public string name;
 
-    public FieldSetup(string nameTemp, FieldingPosition[] positions) {
+    public FieldSetup(string name, FieldingPosition[] positions) {
         this.positions = positions;
-        this.name = nameTemp;
+        this.name = name;
 
         // At most nine positions; fewer are accepted. The check runs after the fields are
         // assigned, and a null array makes Count() throw ArgumentNullException.

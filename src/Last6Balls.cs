@@ -40,10 +40,10 @@ public class Last6Balls : MonoBehaviour {
       return;
     }
     var lastOver = inning.overs[inning.overs.Count - 2];
-    var x = ballStack.Count;
-    // Takes the 6 - x newest balls of the previous over; with 2 current balls it adds 4. The loop
-    // has no floor at zero.
-    for (var i = lastOver.balls.Count - 1; i >= lastOver.balls.Count - (6 - x); i--) {
+    var ballsFromCurrentOver = ballStack.Count;
+    // Takes the 6 - ballsFromCurrentOver newest balls of the previous over; with 2 current balls it
+    // adds 4. The loop has no floor at zero.
+    for (var i = lastOver.balls.Count - 1; i >= lastOver.balls.Count - (6 - ballsFromCurrentOver); i--) {
       ballStack.Enqueue(lastOver.balls[i]);
     }
     populateLast6(ballStack);

@@ -5,14 +5,14 @@ public class LocalizedIAPTextPrefab : ProjectBaseBehavior {
     public string iapProductID;
 
     UnityEngine.UI.Text text;
-    string prefab;
+    string template;
     bool isLocalized = false;
 
     IAPItem item;
 
     void Start() {
         text = GetComponentInChildren<UnityEngine.UI.Text>();
-        prefab = text.text;
+        template = text.text;
         item = IAPItem.get(iapProductID);
     }
 
@@ -24,11 +24,11 @@ public class LocalizedIAPTextPrefab : ProjectBaseBehavior {
         string localizedPrice = item.getNullableLocalizedPriceString();
         if (localizedPrice == null) {
             // Default as heuristic
-            text.text = prefab.Replace("%%", "$" + item.realLifeCost);
+            text.text = template.Replace("%%", "$" + item.realLifeCost);
         } else {
             // The "%%" placeholder is replaced in the text captured at Start, so the template is
             // kept for repeated attempts.
-            text.text = prefab.Replace("%%", localizedPrice);
+            text.text = template.Replace("%%", localizedPrice);
             // Once set, Update stops here, so later price changes are not picked up.
             isLocalized = true;
         }

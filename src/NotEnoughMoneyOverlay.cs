@@ -8,13 +8,11 @@ public class NotEnoughMoneyOverlay : YesNoOverlay {
         GameObject overlay = UnityEngine.Object.Instantiate(Prefabs.load("prefabs/UI/Overlay/not_enough_money_overlay")) as GameObject;
         overlay.transform.SetParent(canvas.transform, false);
         NotEnoughMoneyOverlay overlayScript = overlay.GetComponent<NotEnoughMoneyOverlay>();
-        // Resolves to this class's private loadSponsors, which opens investments additively rather
-        // than sponsors.
-        overlayScript.Initialize(canvas, title, helpText, overlayScript.loadSponsors, null);
+        overlayScript.Initialize(canvas, title, helpText, overlayScript.loadInvestments, null);
         return overlayScript;
     }
 
-    private void loadSponsors() {
+    private void loadInvestments() {
         this.loadInvestmentsAdditive("overlay");
     }
 }

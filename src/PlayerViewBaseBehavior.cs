@@ -39,10 +39,10 @@ public class PlayerViewBaseBehavior : SceneBaseBehavior, BackButtonInterface {
             boostButton.SetActive(false);
         } else if (playerToLoad.GetType() == typeof(IconPlayer) || !playerToLoad.team.isUserTeam()) {
             boostButton.SetActive(false);
-            RectTransform tu = playerStatsButton.GetComponent<RectTransform>();
-            Vector3 pos = tu.anchoredPosition;
+            RectTransform statsButtonRect = playerStatsButton.GetComponent<RectTransform>();
+            Vector3 pos = statsButtonRect.anchoredPosition;
             pos.x = 0;
-            tu.anchoredPosition = pos;
+            statsButtonRect.anchoredPosition = pos;
         }
         // Boosted players show the boosted marker in place of the boost button.
         if (playerToLoad.isBoosted) {

@@ -58,12 +58,12 @@ public class RosterPreviewSelectLineupScene : RosterUserTeamScene
     {
         // Choosing to bowl makes the opponent start: the home team, or the away team when the user
         // is at home.
-        MatchDayCalendarItem m = GameManager.currentSeason.getPlayerNextGame ();
-        Team teamNotStartingGame = m.homeTeam;
+        MatchDayCalendarItem nextGame = GameManager.currentSeason.getPlayerNextGame ();
+        Team teamNotStartingGame = nextGame.homeTeam;
         if (teamNotStartingGame.isUserTeam ()) {
-            teamNotStartingGame = m.awayTeam;
+            teamNotStartingGame = nextGame.awayTeam;
         }
-        GameManager.currentSeason.startNextUserGame (m.weatherConditions, m.pitchConditions, teamNotStartingGame);
+        GameManager.currentSeason.startNextUserGame (nextGame.weatherConditions, nextGame.pitchConditions, teamNotStartingGame);
     }
 
     /// <summary>

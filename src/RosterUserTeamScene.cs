@@ -95,16 +95,16 @@ public class RosterUserTeamScene : SceneBaseBehavior, BackButtonInterface
             rosterItem.Initialize (player);		
         }
 
-        GameObject itemL = Instantiate (Prefabs.load (Prefabs.ROSTER_SUBSTITUTES)) as GameObject;
-        itemL.transform.SetParent (content.transform);
-        itemL.transform.localScale = Vector2.one;
+        GameObject substitutesHeader = Instantiate (Prefabs.load (Prefabs.ROSTER_SUBSTITUTES)) as GameObject;
+        substitutesHeader.transform.SetParent (content.transform);
+        substitutesHeader.transform.localScale = Vector2.one;
 
         // The empty slot for adding a player appears only while the squad is below
         // Team.MAX_SQUAD_SIZE.
         if (team.getSquadSize () < Team.MAX_SQUAD_SIZE) {
-            GameObject i = Instantiate (Prefabs.load (Prefabs.ROSTER_ITEM_EMPTY)) as GameObject;
-            i.transform.SetParent (content.transform);
-            i.transform.localScale = Vector2.one;
+            GameObject emptyItem = Instantiate (Prefabs.load (Prefabs.ROSTER_ITEM_EMPTY)) as GameObject;
+            emptyItem.transform.SetParent (content.transform);
+            emptyItem.transform.localScale = Vector2.one;
         }		
     }
 
@@ -113,9 +113,9 @@ public class RosterUserTeamScene : SceneBaseBehavior, BackButtonInterface
         // After a removal the squad has room, so an empty slot is added unless one is already
         // there.
         if (FindObjectOfType<RosterItemEmpty> () == null) {
-            GameObject i = Instantiate (Prefabs.load (Prefabs.ROSTER_ITEM_EMPTY)) as GameObject;
-            i.transform.SetParent (content.transform);
-            i.transform.localScale = Vector2.one;
+            GameObject emptyItem = Instantiate (Prefabs.load (Prefabs.ROSTER_ITEM_EMPTY)) as GameObject;
+            emptyItem.transform.SetParent (content.transform);
+            emptyItem.transform.localScale = Vector2.one;
         }
 
         if (squadSize != null) {

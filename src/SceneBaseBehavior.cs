@@ -89,12 +89,12 @@ public class SceneBaseBehavior : ProjectBaseBehavior {
         // Every object starts 300 units below the first object's y while keeping its offset from
         // that object, then slides back up with each one delayed 0.01s more than the one before
         // it. Example: with the first at y=100 and the second at y=60, the second starts at -340.
-        float positionDifferencesFromFirstObject = objectsToSlideUp[0].anchoredPosition.y;
+        float firstObjectY = objectsToSlideUp[0].anchoredPosition.y;
         float additionalDelayFromLastObject = 0f;
 
         foreach (RectTransform rt in objectsToSlideUp) {
             Vector2 previousAnchoredPosition = rt.anchoredPosition;
-            rt.anchoredPosition = new Vector2(previousAnchoredPosition.x, -300 - (positionDifferencesFromFirstObject - previousAnchoredPosition.y));
+            rt.anchoredPosition = new Vector2(previousAnchoredPosition.x, -300 - (firstObjectY - previousAnchoredPosition.y));
 
             StartCoroutine(utils.slideUp(rt, previousAnchoredPosition.y, additionalDelayFromLastObject));
             additionalDelayFromLastObject += 0.01f;

@@ -172,14 +172,13 @@ public class Scorecard
 			{
 				return 0;
 			}
-			// Despite the name, this value counts overs: full overs plus legal balls divided by
-			// six.
-			float ballsBowled = firstInning.getOversCompleted() + firstInning.getCurrentOverBallsBowledExcludeExtras()/6f;
-			if(ballsBowled == 0f)
+			// Full overs plus legal balls divided by six.
+			float oversBowled = firstInning.getOversCompleted() + firstInning.getCurrentOverBallsBowledExcludeExtras()/6f;
+			if(oversBowled == 0f)
 			{
 				return 0;
 			}
-			currentRunRate = firstInning.runsScored/ballsBowled;
+			currentRunRate = firstInning.runsScored/oversBowled;
 		}
 		else
 		{
@@ -187,13 +186,13 @@ public class Scorecard
 			{
 				return 0;
 			}
-			float ballsBowled = secondInning.getOversCompleted() + secondInning.getCurrentOverBallsBowledExcludeExtras()/6f;
-			currentRunRate = secondInning.runsScored/ballsBowled;
-			if(ballsBowled == 0f)
+			float oversBowled = secondInning.getOversCompleted() + secondInning.getCurrentOverBallsBowledExcludeExtras()/6f;
+			currentRunRate = secondInning.runsScored/oversBowled;
+			if(oversBowled == 0f)
 			{
 				return 0;
 			}
-			currentRunRate = secondInning.runsScored/ballsBowled;
+			currentRunRate = secondInning.runsScored/oversBowled;
 		}
 		
 		return Math.Round(currentRunRate, 1);

@@ -4,15 +4,15 @@ using UnityEngine;
 
 public class SwooshSound : MonoBehaviour {
 
-	public static ButtonClickSound buttonClickSound;
+	public static ButtonClickSound swooshSound;
 	public AudioSource source;
 
 	public static void Instantiate ()
 	{
-		if(buttonClickSound == null)
+		if(swooshSound == null)
 		{
 			GameObject soundObject = Instantiate(Prefabs.load(Prefabs.SWOOSH_SOUND)) as GameObject;
-			buttonClickSound = soundObject.GetComponent<ButtonClickSound>();
+			swooshSound = soundObject.GetComponent<ButtonClickSound>();
 			DontDestroyOnLoad (soundObject);
 		}
 	}
@@ -20,7 +20,7 @@ public class SwooshSound : MonoBehaviour {
 	public static void Play ()
 	{
 		if (GameManager.soundEnabled) {
-			buttonClickSound.source.Play ();
+			swooshSound.source.Play ();
 		}
 	}
 

@@ -140,10 +140,10 @@ public class Team
     {
         List<Player> bowlers = getBowlersSortedByAbility().Take(5).ToList();
         int sum = 0;
-        foreach (Player bat in bowlers)
+        foreach (Player bowler in bowlers)
         {
-            sum += bat.currentSkill.economy;
-            sum += bat.currentSkill.incisiveness;
+            sum += bowler.currentSkill.economy;
+            sum += bowler.currentSkill.incisiveness;
         }
 
         return sum / 10;
@@ -162,14 +162,12 @@ public class Team
 
         // The pool is reassigned inside the lambda, so this relies on the projection running in
         // key order during ToList.
-        var startingEleven = playersToGen.Keys.Select(battingPosition =>
+        return playersToGen.Keys.Select(battingPosition =>
         {
             var batsmen = getBestBatsmen(playersToChooseFrom, battingPosition, playersToGen[battingPosition]);
             playersToChooseFrom = playersToChooseFrom.Except(batsmen).ToList();
             return batsmen;
         }).SelectMany(i => i).ToList();
-
-        return startingEleven;
     }
 
     /// <summary>
@@ -182,14 +180,12 @@ public class Team
         playersToGen.Add(BowlingStyle.SPIN, 2);
         playersToGen.Add(BowlingStyle.SEAM, 3);
 
-        var startingEleven = playersToGen.Keys.Select(bowlingStyle =>
+        return playersToGen.Keys.Select(bowlingStyle =>
         {
-            var batsmen = getBestBowlers(playersToChooseFrom, bowlingStyle, playersToGen[bowlingStyle]);
-            playersToChooseFrom = playersToChooseFrom.Except(batsmen).ToList();
-            return batsmen;
+            var bowlers = getBestBowlers(playersToChooseFrom, bowlingStyle, playersToGen[bowlingStyle]);
+            playersToChooseFrom = playersToChooseFrom.Except(bowlers).ToList();
+            return bowlers;
         }).SelectMany(i => i).ToList();
-
-        return startingEleven;
     }
 
     /// <summary>

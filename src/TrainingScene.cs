@@ -27,20 +27,20 @@ public class TrainingScene : SceneBaseBehavior, BackButtonInterface, FancySlider
     {
         foreach (var player in game.training.playersBeingTrained)
         {
-            var prefab = Instantiate(Prefabs.load("prefabs/training/training_item_prefab")) as GameObject;
-            prefab.transform.SetParent(content.transform);
-            prefab.transform.localScale = Vector2.one;
+            var row = Instantiate(Prefabs.load("prefabs/training/training_item_prefab")) as GameObject;
+            row.transform.SetParent(content.transform);
+            row.transform.localScale = Vector2.one;
 
-            var item = prefab.GetComponent<TrainingItemPrefab>();
+            var item = row.GetComponent<TrainingItemPrefab>();
 
             item.Initialize(player);
         }
 
         for (int i = 0; i < game.training.getAvailableTrainingSpots(); i++)
         {
-            var prefab = Instantiate(Prefabs.load("prefabs/training/available_training_spot")) as GameObject;
-            prefab.transform.SetParent(content.transform);
-            prefab.transform.localScale = Vector2.one;
+            var spot = Instantiate(Prefabs.load("prefabs/training/available_training_spot")) as GameObject;
+            spot.transform.SetParent(content.transform);
+            spot.transform.localScale = Vector2.one;
         }
 
         // The slider starts at the current level, so the level can't be lowered.

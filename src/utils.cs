@@ -89,9 +89,9 @@ public static class utils
         return string.Format("{0:0.0}", number);
     }
 
-    public static string getRunRateForDisplay(double money)
+    public static string getRunRateForDisplay(double runRate)
     {
-        return string.Format("{0:0.0}", money) + " runs / over";
+        return string.Format("{0:0.0}", runRate) + " runs / over";
     }
 
     public static string getWeatherForDisplay(int weather)
@@ -179,8 +179,7 @@ public static class utils
         float increment = 0f;
         while (increment < 1f)
         {
-            Color color = Color.Lerp(start, end, increment);
-            image.color = color;
+            image.color = Color.Lerp(start, end, increment);
             increment += 0.05f;
             yield return new WaitForSeconds(0.001f);
         }
