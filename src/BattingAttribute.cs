@@ -28,8 +28,7 @@ public class BattingAttribute : PlayerAttribute
 	/// </summary>
 	public int getConsistencyModifier(Inning innings)
 	{
-		int result = getCommonModifiers(innings);
-		return result;
+		return getCommonModifiers(innings);
 	}
 	
 	public int getAggressionModifier(Inning innings)

@@ -13,8 +13,7 @@ public class BowlingAttribute : PlayerAttribute
 	
 	public int getEconomyModifier(Inning innings)
 	{
-		int result = getCommonModifiers(innings);
-		return result;
+		return getCommonModifiers(innings);
 	}
 
 	public int getIncisivenessModifier(Inning innings)

@@ -17,9 +17,7 @@ public class CalendarScene : SceneBaseBehavior, BackButtonInterface {
         // needs at least two entries in GameManager.seasons.
         if (GameManager.currentSeason.division.isChampionsLeague()) {
             Season previousSeason = GameManager.seasons[GameManager.seasons.Count - 2];
-            List<MatchDayCalendarItem> calendar = previousSeason.getPlayerCalendar(game.playerTeam);
-            
-            foreach(MatchDayCalendarItem item in calendar) {
+            foreach(MatchDayCalendarItem item in previousSeason.getPlayerCalendar(game.playerTeam)) {
                 GameObject instantiatedObject = Instantiate(Prefabs.load("prefabs/calendar/match_day_calendar_item")) as GameObject;
                 instantiatedObject.transform.SetParent(content.transform);
                 instantiatedObject.transform.localScale = Vector2.one;
@@ -29,8 +27,7 @@ public class CalendarScene : SceneBaseBehavior, BackButtonInterface {
             }
         }
 
-        List<MatchDayCalendarItem> calendarr = GameManager.currentSeason.getPlayerCalendar(game.playerTeam);
-        foreach(MatchDayCalendarItem item in calendarr) {
+        foreach(MatchDayCalendarItem item in GameManager.currentSeason.getPlayerCalendar(game.playerTeam)) {
             GameObject instantiatedObject = Instantiate(Prefabs.load("prefabs/calendar/match_day_calendar_item")) as GameObject;
             instantiatedObject.transform.SetParent(content.transform);
             instantiatedObject.transform.localScale = Vector2.one;

@@ -82,7 +82,7 @@ public class Market {
 	    IEnumerable<Player> returnVal = players.Where(player =>
             (player.profile.nationality.Equals(country) || country == null) &&
             ((player.batsmanType.position == battingPosition) || battingPosition == null) &&
-            (((object) player.bowlerType.style == (object) bowlingStyle) || bowlingStyle == null) &&
+            ((player.bowlerType.style == bowlingStyle) || bowlingStyle == null) &&
             (!interestedPlayersOnly || isWillingToSign(player)) &&
             (player.marketCost >= minPrice));
 

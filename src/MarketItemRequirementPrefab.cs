@@ -11,8 +11,7 @@ public class MarketItemRequirementPrefab : MonoBehaviour {
 		switch (requirement) {
 			case MarketRequirementEnum.REPUTATION:
 				title.text = "Reputation";
-				int num = Market.getRequiredRepuation(player);
-				value.text = num.ToString();
+				value.text = Market.getRequiredRepuation(player).ToString();
 				if(!Market.doesSatisfyReputationConstraints(player)) {
 					yesOrNoTick.sprite = Prefabs.loadSprite("no_check");
 				}
@@ -22,8 +21,7 @@ public class MarketItemRequirementPrefab : MonoBehaviour {
 				break;
 			case MarketRequirementEnum.STADIUM:
 				title.text = "Stadium";
-				int num1 = Market.getRequiredStadiumLevel(player);
-				value.text = num1.ToString();
+				value.text = Market.getRequiredStadiumLevel(player).ToString();
 				if(!Market.doesSatisfyStadiumConstraints(player)) {
 					yesOrNoTick.sprite = Prefabs.loadSprite("no_check");
 				}
@@ -33,8 +31,7 @@ public class MarketItemRequirementPrefab : MonoBehaviour {
 				break;
 			case MarketRequirementEnum.TRAINING:
 				title.text = "Training";
-				int num2 = Market.getRequiredTrainingLevel(player);
-				value.text = num2.ToString();
+				value.text = Market.getRequiredTrainingLevel(player).ToString();
 				if(!Market.doesSatisfyTrainingConstraints(player)) {
 					yesOrNoTick.sprite = Prefabs.loadSprite("no_check");
 				}

@@ -25,9 +25,8 @@ public class PercentSlider : MonoBehaviour {
             return;
         }
 
-        var len = this.text.text.Length;
         // Strips the trailing character, assumed to be the percent sign: "45%" parses to 45.
-        int existingValue = int.Parse(this.text.text.Substring(0, len -1));
+        int existingValue = int.Parse(this.text.text.Substring(0, this.text.text.Length - 1));
 
         if(existingValue < percent) {
             this.StartCoroutine(utils.increment(this.text, existingValue, percent, true));

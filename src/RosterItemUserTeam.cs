@@ -76,8 +76,7 @@ public class RosterItemUserTeam : ProjectBaseBehavior
             // row shows the new state.
             GameManager.bank.processOtherExpenditure(cost);
             player.injuryStatus.injuryDuration = 0;
-            RosterUserTeamScene scene = FindObjectOfType<RosterUserTeamScene>();
-            scene.reInit();
+            FindObjectOfType<RosterUserTeamScene>().reInit();
         }
     }
 

@@ -7,7 +7,7 @@ public class ScorecardItemTitlePrefab : MonoBehaviour {
 
     public void Initialize(Team team)
     {
-        teamName.text = team.name.ToString();
+        teamName.text = team.name;
     }
 
 }

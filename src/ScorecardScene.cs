@@ -63,8 +63,7 @@ public class ScorecardScene : SceneBaseBehavior, BackButtonInterface
             item = Instantiate (Prefabs.load ("prefabs/scorecard/batting_item")) as GameObject;
             item.transform.SetParent (content.transform);
             item.transform.localScale = Vector2.one;
-            BattingItemPrefab prefab2 = item.GetComponent<BattingItemPrefab> ();
-            prefab2.Initialize (innings.battingEleven [i]);
+            item.GetComponent<BattingItemPrefab> ().Initialize (innings.battingEleven [i]);
         }
 
         // Yet to bat
@@ -72,8 +71,7 @@ public class ScorecardScene : SceneBaseBehavior, BackButtonInterface
             item = Instantiate (Prefabs.load ("prefabs/scorecard/yet_to_bat")) as GameObject;
             item.transform.SetParent (content.transform);
             item.transform.localScale = Vector2.one;
-            YetToBatPrefab prefab3 = item.GetComponent<YetToBatPrefab> ();
-            prefab3.Initialize (innings);
+            item.GetComponent<YetToBatPrefab> ().Initialize (innings);
         }
     }
 

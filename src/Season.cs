@@ -135,8 +135,7 @@ public class Season
 
     private bool isNextGameUserTeamGame()
     {
-        MatchDayCalendarItem nextGame = calendar[this.nextGame];
-        return nextGame.isUserTeamGame();
+        return calendar[nextGame].isUserTeamGame();
     }
 
     public void startNextUserGame(WeatherConditions weatherConditions, PitchConditions groundConditions, Team teamBattingFirst)

@@ -14,7 +14,7 @@ public class StandingsTeamItem : MonoBehaviour {
 	public FormPrefab form;
 
 	public void Initialize(Season season, Team team, int leaguePosition, int gamesPlayed, int gamesWon, int gamesLost, int gamesTied){
-		teamName.text = team.name.ToString();
+		teamName.text = team.name;
 		position.text = leaguePosition.ToString();
 		played.text = gamesPlayed.ToString ();
 		won.text = gamesWon.ToString ();

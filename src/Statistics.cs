@@ -13,7 +13,6 @@ public class Statistics : SceneBaseBehavior, BackButtonInterface
 
     public void Start()
     {
-        var seaons = GameManager.seasons;
         // With no scorecards a notice is shown that leads back to the main menu, but the empty
         // batting list is still built behind it.
         if (GameManager.currentSeason.scorecards.Count == 0)
@@ -33,7 +32,6 @@ public class Statistics : SceneBaseBehavior, BackButtonInterface
         var prefab = Instantiate(Prefabs.load("prefabs/statistics/statistics_bat_title")) as GameObject;
         prefab.transform.SetParent(content.transform);
         prefab.transform.localScale = Vector2.one;
-        var i = 0;
         foreach (var item in StatisticsGenerator.generateMostRunsScoredStats(GameManager.currentSeason))
         {
             // This relies on the list being sorted by runs, highest first, so the first zero ends
@@ -56,7 +54,6 @@ public class Statistics : SceneBaseBehavior, BackButtonInterface
             {
                 statsPrefab.Initialize(item);
             }
-            i++;
         }
     }
 
@@ -68,7 +65,6 @@ public class Statistics : SceneBaseBehavior, BackButtonInterface
         var prefab = Instantiate(Prefabs.load("prefabs/statistics/statistics_bowl_title")) as GameObject;
         prefab.transform.SetParent(content.transform);
         prefab.transform.localScale = Vector2.one;
-        var count = 0;
         foreach (var item in StatisticsGenerator.generateMostWicketsTaken(game.currentSeason))
         {
             // The list is sorted by wickets, highest first, so rows stop at the first bowler with
@@ -90,7 +86,6 @@ public class Statistics : SceneBaseBehavior, BackButtonInterface
             {
                 statsPrefab.Initialize(item);
             }
-            count++;
         }
     }
 
