@@ -101,8 +101,8 @@ public abstract class GamePlayScene : SceneBaseBehavior {
     }
 
     void flashHeadlines(int result) {
-        // A result of -1 means a wicket and flashes red; boundaries of 4 or 6 flash green.
-        if (result == -1)
+        // A wicket flashes red; boundaries of 4 or 6 flash green.
+        if (result == Inning.WICKET)
             utils.beginImageFlash(headlineBackground, T20Color.FLASH_RED, 4);
         else if (result == 4 || result == 6)
             utils.beginImageFlash(headlineBackground, T20Color.FLASH_GREEN, 5);
@@ -174,7 +174,7 @@ public abstract class GamePlayScene : SceneBaseBehavior {
             // Other values are runs off the ball, so 0 is a dot ball and 1 is a single run.
             int result = simulateBall();
             switch (result) {
-            case -1:
+            case Inning.WICKET:
                 simulateButtonText.text = "Stop (Wicket)";
                 break;
             case 0:
@@ -205,7 +205,7 @@ public abstract class GamePlayScene : SceneBaseBehavior {
         int result = MatchController.currentMatchController.bowlOneBall();
         // With stop-on-wicket set, the overlay's acknowledgement runs the post-ball handling, so
         // it is not called here.
-        if (result == -1 && game.simulationSettings.stopOnFallOfWicket) {
+        if (result == Inning.WICKET && game.simulationSettings.stopOnFallOfWicket) {
             WicketOverlay.load(canvas, MatchController.currentMatchController.currentInning.lastWicket, callbackAfterWicketAcknowledged, loadBattingLineup);
             simulationState = SimulationState.STOPPED;
         } else if (MatchController.currentMatchController.currentInning.getCurrentBowler() == null) {

@@ -19,7 +19,7 @@ public class Stadium {
     /// Index 0 is free, being the starting level.
     /// </summary>
     public int[] upgradeCosts = new int[]{0, Money.TWO_HUNDRED_THOUSAND + Money.FIFTY_THOUSAND, Money.HALF_MILLION
-        , Money.MILLION, Money.TWO_MILLION, Money.MILLION * 5, Money.MILLION * 10};
+        , Money.MILLION, Money.TWO_MILLION, Money.FIVE_MILLION, Money.TEN_MILLION};
     public int[] maintenanceCosts = new int[]{Money.FIVE_THOUSAND, Money.TWENTY_THOUSAND, Money.TWENTY_THOUSAND * 2
         , Money.TWENTY_THOUSAND * 4, Money.TWENTY_THOUSAND * 8, Money.TWENTY_THOUSAND * 16, Money.TWENTY_THOUSAND * 32};
     public int[] capacity = new int[] {2000, 5000, 10000, 20000, 40000, 60000, 80000};
