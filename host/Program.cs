@@ -41,8 +41,7 @@ public static class BuildSettings {
 
     static Action<Transform> on<T>(Action<T> setup = null) where T : Component {
         return parent => {
-            var go = EngineLoop.NewBlank(typeof(T).Name, parent);
-            T component = go.AddComponent<T>();
+            T component = EngineLoop.NewBlank(typeof(T).Name, parent).AddComponent<T>();
             if (setup != null) setup(component);
         };
     }

@@ -202,7 +202,7 @@ public class MatchDayTests : Play {
 
         settings("onStopAtFallOfWicketToggled false");
         tap("press simulateButton");
-        screen = tap("wait 60");
+        tap("wait 60");
         Assert.Equal(1, match.currentInning.getOversCompleted());
         Assert.Equal(6, match.currentInning.overs[0].numBallsBowledExcludeExtras());
         Assert.Contains(match.currentInning.overs[0], match.currentInning.bowlingEleven.getBowlerForPlayer(bowler).overs);

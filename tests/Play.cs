@@ -60,7 +60,7 @@ public abstract class Play : IDisposable {
 
     protected static string open(string scene) {
         SceneManager.LoadScene(scene);
-        EngineLoop.RunFor(0.5f);
+        EngineLoop.RunFor(Commands.AfterCommand);
         return Screen.render();
     }
 

@@ -10,7 +10,7 @@ public class StartTests : Play {
         tap("click SaveGameSlotPrefab#1.newGame");
         Assert.Equal("select_league", sceneName);
         Assert.Contains("English League", tap("click onSelectNewLeague 1"));
-        screen = tap("click onClickNext");
+        tap("click onClickNext");
         Assert.Equal("select_team", sceneName);
         Assert.Equal(Country.ENGLAND, game.league.country);
         screen = tap("click onSelectNewTeam 3");

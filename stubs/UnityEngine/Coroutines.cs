@@ -1,6 +1,6 @@
 // Stand-in for Unity's yield instructions: YieldInstruction, WaitForSeconds, Coroutine and
 // AsyncOperation, which the EngineLoop's coroutines wait on.
-// Hook for other stand-ins: `new AsyncOperation(Func<bool> isDone)` (internal) builds an operation
+// `new AsyncOperation(Func<bool> isDone)` (internal, used by UnityWebRequest) builds an operation
 // that a coroutine yielding it waits on until isDone() answers true (checked once a frame).
 using System;
 using System.Collections;

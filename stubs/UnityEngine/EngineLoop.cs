@@ -268,11 +268,11 @@ namespace UnityEngine
             var clones = new List<Component>();
             GameObject root = CloneTree(original, null, map, clones);
             root.name = original.name + "(Clone)";
-            foreach (Component k in clones)
-                for (Type t = k.GetType(); t != typeof(Object); t = t.BaseType)
+            foreach (Component clone in clones)
+                for (Type t = clone.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                        if (!f.FieldType.IsValueType && f.GetValue(k) is Object o && map.TryGetValue(o, out Object mapped))
-                            f.SetValue(k, mapped);
+                        if (!f.FieldType.IsValueType && f.GetValue(clone) is Object o && map.TryGetValue(o, out Object mapped))
+                            f.SetValue(clone, mapped);
             var tree = new List<GameObject>();
             AddTree(root, tree);
             foreach (GameObject g in tree) if (g.LiveActive) Activated(g);
@@ -291,13 +291,13 @@ namespace UnityEngine
             foreach (Component c in src.components)
             {
                 if (c is Transform) continue;
-                var k = (Component)c.ShallowCopy();
-                k.m_GameObject = g;
-                k.isDestroyed = false;
-                if (k is MonoBehaviour mb) mb.awoken = mb.started = false;
-                g.components.Add(k);
-                map[c] = k;
-                clones.Add(k);
+                var copy = (Component)c.ShallowCopy();
+                copy.m_GameObject = g;
+                copy.isDestroyed = false;
+                if (copy is MonoBehaviour mb) mb.awoken = mb.started = false;
+                g.components.Add(copy);
+                map[c] = copy;
+                clones.Add(copy);
             }
             foreach (Transform child in st.children.ToArray()) CloneTree(child.m_GameObject, gt, map, clones);
             return g;

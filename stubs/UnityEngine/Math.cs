@@ -39,12 +39,8 @@ namespace UnityEngine
 
     public struct Rect
     {
-        private float m_X, m_Y;
-
         public Rect(float x, float y, float width, float height)
         {
-            m_X = x;
-            m_Y = y;
             this.width = width;
             this.height = height;
         }
@@ -61,7 +57,6 @@ namespace UnityEngine
         public float a;
 
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1) { }
 
         public static Color black => new Color(0, 0, 0, 1);
         public static Color white => new Color(1, 1, 1, 1);

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class SlipTests : Play {
+public class RegressionTests : Play {
     /// <summary>A match of the user's next fixture, with the given team batting first.</summary>
     static MatchController match(Team battingFirst) {
         return new MatchController(game.currentSeason.getPlayerNextGame(), null, null, battingFirst);
